@@ -23,6 +23,8 @@ namespace ValteTo
         public UCScoreBoard()
         {
             InitializeComponent();
+            // Under Mono a panel in front hides the grid; keep the mirror behind it.
+            TpnalMirror.SendToBack();
             ht = new Dictionary<string, UCCard>();
             tblLastRow = new TableLayoutPanel();
             playerNames = new Dictionary<string, string>();

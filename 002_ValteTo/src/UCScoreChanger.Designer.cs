@@ -391,11 +391,11 @@ namespace ValteTo
             this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 16.66667F));
             this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 16.66667F));
             this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 16.66667F));
-            this.tableLayoutPanel4.Controls.Add(this.txtNum3, 0, 0);
-            this.tableLayoutPanel4.Controls.Add(this.txtNum2, 0, 0);
-            this.tableLayoutPanel4.Controls.Add(this.txtNum4, 0, 0);
+            this.tableLayoutPanel4.Controls.Add(this.txtNum3, 3, 0);
+            this.tableLayoutPanel4.Controls.Add(this.txtNum2, 4, 0);
+            this.tableLayoutPanel4.Controls.Add(this.txtNum4, 2, 0);
             this.tableLayoutPanel4.Controls.Add(this.txtNum6, 0, 0);
-            this.tableLayoutPanel4.Controls.Add(this.txtNum5, 0, 0);
+            this.tableLayoutPanel4.Controls.Add(this.txtNum5, 1, 0);
             this.tableLayoutPanel4.Controls.Add(this.txtNum1, 5, 0);
             this.tableLayoutPanel4.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel4.Location = new System.Drawing.Point(0, 0);
