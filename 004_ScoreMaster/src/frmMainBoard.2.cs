@@ -4,11 +4,9 @@ namespace ScoreMaster
 {
     #region Using Directives
 
-    using AxShockwaveFlashObjects;
 
     using ValteTo;
 
-    using WindowsMediaLib;
 
     using global::ScoreMaster.Classes;
     using global::ScoreMaster.Forms;

@@ -2,7 +2,6 @@ namespace ScoreMaster
 {
     using ScoreMaster;
     using ScoreMaster.Classes;
-    using ScoreMasterComPort;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

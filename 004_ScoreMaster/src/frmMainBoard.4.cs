@@ -20,43 +20,6 @@ namespace ScoreMaster
 {
     public partial class frmMainBoard : frmParent
     {
-        private Dictionary<int, ValteTo.PlayerData> htPlayers;
-        private List<ValteTo.PlayerData> highestPlayer;
-        private Dictionary<string, string> htCustomSound;
-        private SerialPort comPort;
-        private int firstWinnerScore;
-        private Queue<string> winnerQueue;
-        private bool quickAbortion = false;
-        /// <summary>
-        /// Locked ids are stored as strings.
-        /// </summary>
-        private List<string> lockedPlayersList;
-        private Classes.MicroLibrary.MicroTimer timerMilliSecond;
-        private bool flipFlopRpr3 = false;
-        private const int WM_CLOSE = 0x10;
-        private Dictionary<string, string> playerNames;
-        private System.Windows.Forms.Panel pnlMdi;
-        private System.Windows.Forms.ComboBox cmbContestant;
-        private ValteTo.FentetorButton btnStart;
-        private ValteTo.FentetorButton btnPause;
-        internal gLabel.gLabel txtTimeCount;
-        private System.Windows.Forms.Timer timerGameLength;
-        private ValteTo.NumericTextBox txtPlayerId;
-        private ValteTo.FentetorTPanel fentetorTPanelScoreBoard;
-        private System.Windows.Forms.CheckBox chkbLock;
-        private System.Windows.Forms.Timer timerExecuteCommand;
-        private System.Windows.Forms.Timer TotalResponseModetimer;
-        private System.Windows.Forms.Timer timerLightsOn;
-        private System.Windows.Forms.Timer timerLightsOff;
-        private int comPlayerLimit;
-        private bool buzzerActive;
-        private SimplePlayer.MainWindow p1;
-        private Queue<PlayerResponseTime> prt;
-        /// <summary>
-        /// Maps player id to msCount at that player's first press in the current reaction-time run.
-        /// </summary>
-        private Dictionary<int, long> responseTrack;
-        private string WinnerName;
         private static long msCount;
 
         private void p2_eventData(object sender, EventArgs e)
