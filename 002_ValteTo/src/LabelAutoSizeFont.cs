@@ -36,10 +36,9 @@ namespace ValteTo
                     }
                 }
             }
-            if (this.Font.Size != size || this.Font.Style != FStyle || this.Font.FontFamily.Name != family)
-                this.Font = new Font(family, size, FStyle);
-            TextRenderer.DrawText(e.Graphics, this.Text, this.Font, this.ClientRectangle, this.ForeColor,
-                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoClipping);
+            using (Font font = new Font(family, size, FStyle))
+                TextRenderer.DrawText(e.Graphics, this.Text, font, this.ClientRectangle, this.ForeColor,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoClipping);
         }
     }
 }
