@@ -913,7 +913,7 @@ namespace ScoreMaster
                     // The serial port takes priority. The wireless transceiver is used only when
                     // the port is closed and TSSupport is on. Write errors are only logged, so
                     // that frame is lost.
-                    if (comPort.IsOpen)
+                    if (comPort != null && comPort.IsOpen)
                     {
                         try
                         {
