@@ -165,7 +165,8 @@ namespace ScoreMaster
             finally
             {
                 // Runs after DGApp.Start returns or throws, so the transceiver is released on both
-                // paths.
+                // paths. The demo banner timer stops first: the board it flashes is gone.
+                tmrDemoSplash.Stop();
                 Transceiver.Close();
             }
         }
