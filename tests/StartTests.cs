@@ -1,0 +1,86 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using ScoreMaster;
+using ScoreMaster.Classes;
+using ScoreMaster.Properties;
+using Xunit;
+
+public class StartTests
+{
+    static string Xml(string text) { var d = new XmlDocument(); d.LoadXml(text); return d.OuterXml; }
+
+    [Fact]
+    public void StartWritesMissingConfigFromDefaultsAndStaysInDemo()
+    {
+        Assert.True(Board.Get().Visible);
+        Assert.StartsWith(Board.Home, GlobalValues.ConfigPath);
+        foreach (var r in new[] { "AppOptions", "PlayerNameConfig", "SoundData", "StartupValues" })
+            Assert.Equal(Xml((string)typeof(Resources).GetProperty(r).GetValue(null)), Xml(Board.Written[r + ".xml"]));
+        Assert.True(Board.HelpShown);
+        var program = typeof(frmMainBoard).Assembly.GetType("ScoreMaster.Program");
+        Assert.False((bool)Board.Field(program, "Registered"));
+        Assert.True(((Timer)Board.Field(program, "tmrDemoSplash")).Enabled);
+        Assert.Equal(Screen.AllScreens.Length > 1, frmScoreBoard.GetInstance().Visible);
+    }
+
+    [Fact]
+    public void ChoicesSavedOnCloseComeBackAtNextStart()
+    {
+        var b = Board.Get();
+        var combos = new[] { "cmbContestant", "cmbGameLength", "cmbResponseTime", "cmbWinningScore", "cbxScoreValue" }.Select(Board.Find<ComboBox>).ToArray();
+        var chosen = new object[] { 7, 15, 20, 9, 4 };
+        Board.Answer("frmMessageBox", "btnYes", () =>
+        {
+            for (int i = 0; i < 5; i++) combos[i].SelectedItem = chosen[i];
+            Board.Find<CheckBox>("chkbLock").Checked = true;
+            Board.Click("txtNo");
+        });
+        // What the window's FormClosing does before it ends the application.
+        Board.Call(b, "PopulateStartupValues");
+        Assert.True((bool)Board.Call(b, "SerializeObjects"));
+        Assert.Contains("<ContestantIndex>5</ContestantIndex>", File.ReadAllText(GlobalValues.ConfigPath + "\\StartupValues.xml"));
+        Board.Answer("frmMessageBox", "btnYes", () =>
+        {
+            foreach (var c in combos) c.SelectedIndex = 0;
+            Board.Find<CheckBox>("chkbLock").Checked = false;
+            Board.Click("txtYes");
+        });
+        // What the board's construction does at the next start.
+        Assert.True((bool)Board.Call(b, "DeserializeObjects"));
+        Board.Call(b, "LoadStartupValues");
+        Assert.Equal(chosen, combos.Select(c => c.SelectedItem));
+        Assert.True(Board.Find<CheckBox>("chkbLock").Checked);
+        Assert.True(Board.Find<gLabel.gLabel>("txtNo").GlowState);
+    }
+
+    [Fact]
+    public void FailureDuringStartIsWrittenToTheExceptionDirectory()
+    {
+        // A repeated player number in the name file makes the board's construction throw inside
+        // Program.Main, which logs it, opens its error dialog and would then end with Exit(-1).
+        string home = Path.Combine(Path.GetTempPath(), "sm-fail-" + Guid.NewGuid().ToString("N")), up = AppDomain.CurrentDomain.BaseDirectory;
+        Directory.CreateDirectory(Path.Combine(home, ".config"));
+        File.WriteAllText(Path.Combine(home, ".config", "ScoreMaster") + "\\PlayerNameConfig.xml", Resources.PlayerNameConfig.Replace("<RowId>2<", "<RowId>1<"));
+        while (!Directory.Exists(Path.Combine(up, "stubs", "path"))) up = Path.GetDirectoryName(up);
+        var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ScoreMaster.exe") + "\"") { UseShellExecute = false };
+        psi.EnvironmentVariables["HOME"] = home;
+        psi.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(home, ".config");
+        psi.EnvironmentVariables["XDG_DATA_HOME"] = Path.Combine(home, ".local", "share");
+        psi.EnvironmentVariables["PATH"] = Path.Combine(up, "stubs", "path") + ":" + Environment.GetEnvironmentVariable("PATH");
+        string log = null;
+        using (var p = Process.Start(psi))
+        {
+            for (int i = 0; i < 600 && log == null; i++, System.Threading.Thread.Sleep(100))
+                log = Directory.GetFiles(home, "CriticalException - *.txt", SearchOption.AllDirectories).FirstOrDefault();
+            System.Threading.Thread.Sleep(300);
+            if (!p.HasExited) p.Kill();
+        }
+        Assert.Equal("Exceptions", Path.GetFileName(Path.GetDirectoryName(log)));
+        Assert.Contains("ArgumentException", File.ReadAllText(log));
+        Directory.Delete(home, true);
+    }
+}
