@@ -53,6 +53,19 @@ static class Board
         }
     }
 
+    /// <summary>A plain message loop until the condition holds or 5 s have passed (a modal one would
+    /// disable the board, and a popup closed meanwhile would stay open).</summary>
+    public static void PumpUntil(Func<bool> done)
+    {
+        var loop = new ApplicationContext();
+        var t = new System.Windows.Forms.Timer { Interval = 20 };
+        DateTime end = DateTime.Now.AddSeconds(5);
+        t.Tick += (s, e) => { if (done() || DateTime.Now > end) loop.ExitThread(); };
+        t.Start();
+        Application.Run(loop);
+        t.Dispose();
+    }
+
     public static T Find<T>(Control root, string name) where T : class
     {
         return root.Controls.Find(name, true).FirstOrDefault() as T;

@@ -31,7 +31,8 @@ namespace Tests
             Transceiver.ButtonPressed += h;
             Transceiver.Open();
             File.WriteAllBytes(hid, reports);
-            done.Wait(5000);
+            // The board, once built, hands presses to its UI thread: keep its message loop running.
+            Board.PumpUntil(() => done.IsSet);
             Transceiver.ButtonPressed -= h;
             Transceiver.Close();
             return got;

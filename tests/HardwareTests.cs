@@ -72,15 +72,7 @@ public class HardwareTests
         int want = seen + 1;
         using (var f = new FileStream(hid, FileMode.Append, FileAccess.Write, FileShare.ReadWrite))
             f.Write(new byte[] { 0, (byte)remote, (byte)button }, 0, 3);
-        // A plain message loop until the board has handled it (a modal one would disable the board,
-        // and a popup closed by the press would stay open).
-        var loop = new ApplicationContext();
-        var t = new System.Windows.Forms.Timer { Interval = 20 };
-        DateTime end = DateTime.Now.AddSeconds(5);
-        t.Tick += (s, e) => { if (seen >= want || DateTime.Now > end) loop.ExitThread(); };
-        t.Start();
-        Application.Run(loop);
-        t.Dispose();
+        Board.PumpUntil(() => seen >= want);
     }
 
     [Fact]

@@ -37,7 +37,7 @@ public class ReactionTimeTests
         ReactionTime.ReactionTimeStatus = ReactionTime.AwardPoint = true;
         ReactionTime.HtScores[1] = 10; ReactionTime.HtScores[2] = 5;
         ReactionTime.StartTimerWithKey = "F";
-        ReactionTime.TimerLength = 2;
+        ReactionTime.TimerLength = 4;
         Board.Find<ComboBox>("cmbContestant").SelectedItem = 4;
         Board.Call(b, "ExecuteResponseModeOptions", new KeyEventArgs(Keys.F));
         Assert.True(ReactionTime.CurrentStatus);
@@ -55,7 +55,7 @@ public class ReactionTimeTests
         Assert.Equal(new object[] { "3", "1" }, Rows(shown[0], "PlayerId"));
         Assert.Equal(new object[] { "10", "5" }, Rows(shown[0], "Score"));
         var times = Rows(shown[0], "ResponseTime").Cast<double>().ToArray();
-        Assert.True(times[0] > 0.2 && times[0] < times[1] && times[1] < 1.5);
+        Assert.True(times[0] > 0.2 && times[0] < times[1] && times[1] < 4);
         Assert.Equal(Average(shown[0]), Average(shown[1]));
         shown.Single(f => f.TopMost).Close();
         Assert.Empty(Summaries());

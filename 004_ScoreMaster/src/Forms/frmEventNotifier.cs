@@ -54,7 +54,7 @@ namespace ScoreMaster.Forms
         private void ShowText()
         {
             string name = picture.ToString().ToUpper();
-            bool named = winnerName.Length > 0 && (picture == StaticPics.Winner || picture == StaticPics.Tie);
+            bool named = winnerName.Length > 0 && picture == StaticPics.Winner;
             this.lblPicture.Text = named ? name + "\n" + winnerName : name;
         }
 
