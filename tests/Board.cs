@@ -1,18 +1,32 @@
 // Test support: the main board as Program builds and shows it, with the per-user folders under a
 // fresh temp HOME; finding controls by Name, clicking, keys through the HookManager's message
-// filter, and answering modal dialogs from a timer.
+// filter, and answering modal dialogs from a timer; a watch that closes a modal dialog no test
+// answers and fails that test.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using ScoreMaster;
 using ScoreMaster.Classes;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: UnansweredDialogFails]
+
+/// <summary>Fails the test during which Board's watch had to close a modal dialog.</summary>
+[AttributeUsage(AttributeTargets.Assembly)]
+class UnansweredDialogFails : Xunit.Sdk.BeforeAfterTestAttribute
+{
+    public override void After(MethodInfo test)
+    {
+        string closed = Interlocked.Exchange(ref Board.Unanswered, null);
+        if (closed != null) throw new Xunit.Sdk.XunitException("Modal dialog left unanswered, closed after 20 s: " + closed);
+    }
+}
 
 static class Board
 {
@@ -22,6 +36,34 @@ static class Board
     public static readonly Dictionary<string, string> Written = new Dictionary<string, string>();
     public static bool HelpShown;
     static frmMainBoard board;
+    /// <summary>The titles of the modal dialogs that the watch closed since the last test ended.</summary>
+    public static string Unanswered;
+
+    static Board() { new Thread(Watch) { IsBackground = true }.Start(); }
+
+    /// <summary>Closes any modal dialog that has stayed open for 20 s: no test waits that long for
+    /// one, so it is one that nothing answers, and the test waiting on it would wait for ever.</summary>
+    static void Watch()
+    {
+        var since = new Dictionary<Form, DateTime>();
+        for (; ; Thread.Sleep(1000))
+        {
+            Form[] modal;
+            try { modal = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray(); }
+            catch (InvalidOperationException) { continue; }
+            foreach (var f in since.Keys.Except(modal).ToArray()) since.Remove(f);
+            foreach (var f in modal)
+            {
+                if (!since.ContainsKey(f)) since[f] = DateTime.Now;
+                else if (DateTime.Now - since[f] > TimeSpan.FromSeconds(20))
+                {
+                    since[f] = DateTime.Now;
+                    Unanswered = (Unanswered == null ? "" : Unanswered + ", ") + "\"" + f.Text + "\"";
+                    f.BeginInvoke((Action)(() => { f.DialogResult = DialogResult.Cancel; f.Close(); }));
+                }
+            }
+        }
+    }
 
     public static frmMainBoard Get()
     {

@@ -38,7 +38,8 @@ public class ReactionTimeTests
         ReactionTime.HtScores[1] = 10; ReactionTime.HtScores[2] = 5;
         ReactionTime.StartTimerWithKey = "F";
         ReactionTime.TimerLength = 4;
-        Board.Find<ComboBox>("cmbContestant").SelectedItem = 4;
+        // Fewer players than a game left running by another test asks for confirmation.
+        Board.Answer("frmMessageBox", "btnYes", () => Board.Find<ComboBox>("cmbContestant").SelectedItem = 4);
         Board.Call(b, "ExecuteResponseModeOptions", new KeyEventArgs(Keys.F));
         Assert.True(ReactionTime.CurrentStatus);
         foreach (byte remote in new byte[] { 3, 1, 3 })

@@ -70,6 +70,8 @@ public class StartTests
         psi.EnvironmentVariables["HOME"] = home;
         psi.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(home, ".config");
         psi.EnvironmentVariables["XDG_DATA_HOME"] = Path.Combine(home, ".local", "share");
+        // A receiver that another test left configured would greet this start with a dialog.
+        psi.EnvironmentVariables.Remove("SCOREMASTER_HID");
         psi.EnvironmentVariables["PATH"] = Path.Combine(up, "stubs", "path") + ":" + Environment.GetEnvironmentVariable("PATH");
         string log = null;
         using (var p = Process.Start(psi))
