@@ -1,4 +1,7 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ScoreMaster;
@@ -267,5 +270,22 @@ public class GameTests : IDisposable
         Board.Press(Keys.A);
         Assert.False(Ctl("lblBuzzerStatus").Visible);
         Assert.Null(Shown);
+        // A stand-by picture of the user's own fills the stand-by window.
+        string picture = Path.Combine(Board.Home, "standby.png"), before = Options.CustomStandbyImage;
+        using (var blue = new Bitmap(40, 30))
+        {
+            using (var g = Graphics.FromImage(blue)) g.Clear(Color.Blue);
+            blue.Save(picture, ImageFormat.Png);
+        }
+        Options.CustomStandbyImage = picture;
+        Board.Press(Keys.A);
+        var standBy = (Form)Board.Field(b, "primStandBy");
+        using (var shot = new Bitmap(standBy.Width, standBy.Height))
+        {
+            standBy.DrawToBitmap(shot, new Rectangle(Point.Empty, shot.Size));
+            Assert.Equal(Color.Blue.ToArgb(), shot.GetPixel(shot.Width / 2, shot.Height / 2).ToArgb());
+        }
+        Board.Press(Keys.A);
+        Options.CustomStandbyImage = before;
     }
 }

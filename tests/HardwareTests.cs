@@ -87,11 +87,15 @@ public class HardwareTests
         {
             console.Open();
             Set("comPort", null);
-            Configure("", "EnableSystemControl", "true", "ComPort", a, "BlockWithStandbyImage", "true");
+            Receiver();
+            Configure("", "EnableSystemControl", "true", "ComPort", a, "BlockWithStandbyImage", "true", "HostRemoteBottom", GlobalValues.LockAllContestants);
             Board.Call(B, "ResetComPort");
             StartGame(4, true);
             Send("2"); Send("Y"); Send("3"); Send("N");
+            Remote(30, 5);
             Board.Press(Keys.A); Board.Press(Keys.A);
+            // More players mid-game: every name goes to the console again, 11 the last.
+            Board.Find<ComboBox>("cmbContestant").SelectedItem = 11;
             Board.Pump(500);
             got = console.ReadExisting();
         }
@@ -103,13 +107,19 @@ public class HardwareTests
             Configure("");
             console.Dispose();
             socat.Kill();
+            Transceiver.Close();
         }
+
+        // Every frame is 114 characters: a two-digit player number, its fields, its last flag.
+        Assert.Matches(@"^(\d{2}\^.{109}\^[TF])+$", got);
 
         const string tail = @"\^16777215~~\^0~{9}\^Comic Sans MS~{37}\^100\^T\^F\^999\^";
         Assert.Matches(@"04\^[^^]{10}\^\+000000\^16777215~~\^0~{9}\^SYNCHNAME~+\^100\^T\^F\^999\^F\^F\^F\^F01\^PLAYER 1~~\^\+000000\^16777215~~\^0~{9}\^RESET~", got);
         Assert.Matches(@"02\^[^^]{10}\^\+000000" + tail + @"F\^F\^F\^T", got);
         Assert.Matches(@"02\^[^^]{10}\^\+\d{6}" + tail + @"T\^F\^F\^F", got);
         Assert.Contains("03^PLAYER 1~~^+000000^16777215~~^0~~~~~~~~~^LOCK~", got);
+        Assert.Contains("00^PLAYER 1~~^+000000^16777215~~^0~~~~~~~~~^LOCKALL~", got);
+        Assert.Matches(@"11\^[^^]{10}\^\+000000\^16777215~~\^0~{9}\^SYNCHNAME~", got);
         Assert.Matches(@"\^STANDBY~+\^100\^T\^F\^999\^F\^F\^F\^F01\^PLAYER 1~~\^\+000000\^16777215~~\^0~{9}\^RESUME~", got);
     }
 

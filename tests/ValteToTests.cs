@@ -56,6 +56,8 @@ public class ValteToTests
         Assert.Null(sb.GetCardById("9"));
         Assert.NotNull(sb.GetCardById("8"));
         Assert.Equal(new[] { 3, 3 }, new[] { grid.RowCount, grid.ColumnCount });
+        sb.TotalCards = 43;
+        Assert.Equal(new[] { 8, 6 }, new[] { grid.RowCount, grid.ColumnCount });
     }
 
     [Fact]

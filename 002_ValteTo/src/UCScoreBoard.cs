@@ -91,6 +91,10 @@ namespace ValteTo
                 case 39:
                 case 40:
                 case 41:
+                case 42:
+                case 43:
+                case 44:
+                case 45:
                 case 46:
                     this.maxRC = 6;
                     break;

@@ -271,6 +271,7 @@ namespace ScoreMaster
                     }
                 }
                 pbxLock.Image = Properties.Resources.Lock_Lock;
+                AlertLockRPR3(0);
             }
         }
 

@@ -704,7 +704,7 @@ namespace ScoreMaster
                 {
                     C2Cstruct.gblnCorrect = false;
                     C2Cstruct.gblnIncorrect = false;
-                    string ClearAll = "^+000000^16777215~~^0~~~~~~~~~^RESET~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~^100^T^F^999^F^F^F^F";
+                    string ClearAll = "^+000000^16777215~~^0~~~~~~~~~^RESET~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~^100^T^F^999^F^F^F^F";
                     string pNo = "";
                     string PlayerName = "";
                     // This loop runs for player 1 only, so a single RESET message is sent.
@@ -753,6 +753,8 @@ namespace ScoreMaster
                     {
                         if (i <= 9)
                             pNo += "0" + i.ToString();
+                        else
+                            pNo += i.ToString();
                         // playerNames must hold the keys "1" up to the player count as strings,
                         // otherwise this lookup throws.
                         PlayerName = playerNames[i.ToString()];

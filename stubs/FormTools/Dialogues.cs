@@ -9,6 +9,8 @@ namespace FormTools
     {
         public static DialogResult CallDialog(string message, string title, DialogType type, IWin32Window owner = null, Exception ex = null)
         {
+            // An owner that is already disposed (a window that closed on failing) is no owner.
+            if ((owner as Control)?.IsDisposed == true) owner = null;
             MessageBoxIcon icon = type == DialogType.Error ? MessageBoxIcon.Error : type == DialogType.Warning ? MessageBoxIcon.Warning : MessageBoxIcon.Information;
             return MessageBox.Show(owner, ex == null ? message : message + "\n\n" + ex.Message, title, MessageBoxButtons.OK, icon);
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -5,8 +6,9 @@ using System.Windows.Forms;
 namespace ScoreMaster
 {
     /// <summary>
-    /// Base window of the program: paints a vertical gradient from Color1 to Color2 and can move
-    /// itself onto the second screen.
+    /// Base window of the program: paints a vertical gradient from Color1 to Color2, with the
+    /// BackgroundImage (if any) over it in its BackgroundImageLayout, and can move itself onto the
+    /// second screen.
     /// </summary>
     public class frmParent : Form
     {
@@ -36,6 +38,28 @@ namespace ScoreMaster
             if (this.ClientRectangle.Width == 0 || this.ClientRectangle.Height == 0) return;
             using (LinearGradientBrush brush = new LinearGradientBrush(this.ClientRectangle, color1, color2, 90F))
                 e.Graphics.FillRectangle(brush, this.ClientRectangle);
+            Image image = this.BackgroundImage;
+            if (image == null) return;
+            Rectangle r = this.ClientRectangle;
+            switch (this.BackgroundImageLayout)
+            {
+                case ImageLayout.Tile:
+                    using (TextureBrush tile = new TextureBrush(image))
+                        e.Graphics.FillRectangle(tile, r);
+                    return;
+                case ImageLayout.Center:
+                    r = new Rectangle((r.Width - image.Width) / 2, (r.Height - image.Height) / 2, image.Width, image.Height);
+                    break;
+                case ImageLayout.Zoom:
+                    float zoom = Math.Min((float)r.Width / image.Width, (float)r.Height / image.Height);
+                    Size size = new Size((int)(image.Width * zoom), (int)(image.Height * zoom));
+                    r = new Rectangle((r.Width - size.Width) / 2, (r.Height - size.Height) / 2, size.Width, size.Height);
+                    break;
+                case ImageLayout.None:
+                    r = new Rectangle(Point.Empty, image.Size);
+                    break;
+            }
+            e.Graphics.DrawImage(image, r);
         }
 
         /// <summary>
