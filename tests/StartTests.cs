@@ -62,9 +62,20 @@ public class StartTests
     {
         // A repeated player number in the name file makes the board's construction throw inside
         // Program.Main, which logs it, opens its error dialog and would then end with Exit(-1).
+        Assert.Contains("ArgumentException", FailedStart("PlayerNameConfig.xml", f => File.WriteAllText(f, Resources.PlayerNameConfig.Replace("<RowId>2<", "<RowId>1<")), "CriticalException"));
+        // A folder where the board's load writes a missing config file fails the licence
+        // framework's start, after the board is gone: logged, and its dialog shown all the same.
+        Assert.Contains("frmMainBoard", FailedStart("SoundData.xml", f => Directory.CreateDirectory(f), "Exception"));
+    }
+
+    /// <summary>Starts the program with one config file damaged; asserts that the start wrote its
+    /// exception file into the exception directory and then waited on its error dialog, and
+    /// returns what the file says.</summary>
+    static string FailedStart(string file, Action<string> damage, string kind)
+    {
         string home = Path.Combine(Path.GetTempPath(), "sm-fail-" + Guid.NewGuid().ToString("N")), up = AppDomain.CurrentDomain.BaseDirectory;
         Directory.CreateDirectory(Path.Combine(home, ".config"));
-        File.WriteAllText(Path.Combine(home, ".config", "ScoreMaster") + "\\PlayerNameConfig.xml", Resources.PlayerNameConfig.Replace("<RowId>2<", "<RowId>1<"));
+        damage(Path.Combine(home, ".config", "ScoreMaster") + "\\" + file);
         while (!Directory.Exists(Path.Combine(up, "stubs", "path"))) up = Path.GetDirectoryName(up);
         var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ScoreMaster.exe") + "\"") { UseShellExecute = false };
         psi.EnvironmentVariables["HOME"] = home;
@@ -74,15 +85,18 @@ public class StartTests
         psi.EnvironmentVariables.Remove("SCOREMASTER_HID");
         psi.EnvironmentVariables["PATH"] = Path.Combine(up, "stubs", "path") + ":" + Environment.GetEnvironmentVariable("PATH");
         string log = null;
+        bool waiting;
         using (var p = Process.Start(psi))
         {
             for (int i = 0; i < 600 && log == null; i++, System.Threading.Thread.Sleep(100))
-                log = Directory.GetFiles(home, "CriticalException - *.txt", SearchOption.AllDirectories).FirstOrDefault();
-            System.Threading.Thread.Sleep(300);
+                log = Directory.GetFiles(home, kind + " - *.txt", SearchOption.AllDirectories).FirstOrDefault();
+            waiting = !p.WaitForExit(2000);
             if (!p.HasExited) p.Kill();
         }
         Assert.Equal("Exceptions", Path.GetFileName(Path.GetDirectoryName(log)));
-        Assert.Contains("ArgumentException", File.ReadAllText(log));
+        Assert.True(waiting);
+        string text = File.ReadAllText(log);
         Directory.Delete(home, true);
+        return text;
     }
 }

@@ -9,8 +9,14 @@ namespace FormTools
     {
         public static DialogResult CallDialog(string message, string title, DialogType type, IWin32Window owner = null, Exception ex = null)
         {
-            // An owner that is already disposed (a window that closed on failing) is no owner.
-            if ((owner as Control)?.IsDisposed == true) owner = null;
+            // An owner already disposed is a window whose message loop has ended (a start that
+            // failed in it): no owner then, and the messages that ending left (its quit among
+            // them) are handled first, or the dialog would close as soon as it opens.
+            if ((owner as Control)?.IsDisposed == true)
+            {
+                owner = null;
+                Application.DoEvents();
+            }
             MessageBoxIcon icon = type == DialogType.Error ? MessageBoxIcon.Error : type == DialogType.Warning ? MessageBoxIcon.Warning : MessageBoxIcon.Information;
             return MessageBox.Show(owner, ex == null ? message : message + "\n\n" + ex.Message, title, MessageBoxButtons.OK, icon);
         }
