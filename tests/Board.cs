@@ -48,20 +48,23 @@ static class Board
         var since = new Dictionary<Form, DateTime>();
         for (; ; Thread.Sleep(1000))
         {
-            Form[] modal;
-            try { modal = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray(); }
-            catch (InvalidOperationException) { continue; }
-            foreach (var f in since.Keys.Except(modal).ToArray()) since.Remove(f);
-            foreach (var f in modal)
+            // A form that closes while the watch looks at it throws here; the next round sees it gone.
+            try
             {
-                if (!since.ContainsKey(f)) since[f] = DateTime.Now;
-                else if (DateTime.Now - since[f] > TimeSpan.FromSeconds(20))
+                var modal = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray();
+                foreach (var f in since.Keys.Except(modal).ToArray()) since.Remove(f);
+                foreach (var f in modal)
                 {
-                    since[f] = DateTime.Now;
-                    Unanswered = (Unanswered == null ? "" : Unanswered + ", ") + "\"" + f.Text + "\"";
-                    f.BeginInvoke((Action)(() => { f.DialogResult = DialogResult.Cancel; f.Close(); }));
+                    if (!since.ContainsKey(f)) since[f] = DateTime.Now;
+                    else if (DateTime.Now - since[f] > TimeSpan.FromSeconds(20))
+                    {
+                        since[f] = DateTime.Now;
+                        f.BeginInvoke((Action)(() => { f.DialogResult = DialogResult.Cancel; f.Close(); }));
+                        Unanswered = (Unanswered == null ? "" : Unanswered + ", ") + "\"" + f.Text + "\"";
+                    }
                 }
             }
+            catch (InvalidOperationException) { }
         }
     }
 
