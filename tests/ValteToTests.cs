@@ -63,8 +63,9 @@ public class ValteToTests
     [Fact]
     public void CardBlinkTogglesColoursOnTimerTick()
     {
+        new UCCard().HighlightHighest(false); // no blink frequency set: stopping still works
         var card = new UCCard { StartColor = Color.Red, EndColor = Color.Blue, BlinkFrequency = 10 };
-        Color old = card.txtContent.StartColor;
+        Color old = card.txtContent.StartColor, oldEnd = card.txtContent.EndColor;
         card.HighlightHighest(true);
         Func<Color, bool> waitFor = c =>
         {
@@ -75,7 +76,7 @@ public class ValteToTests
         Assert.True(waitFor(Color.Red));
         Assert.Equal(Color.Blue, card.txtContent.EndColor);
         Assert.True(waitFor(old));
-        Assert.Equal(old, card.txtContent.EndColor);
+        Assert.Equal(oldEnd, card.txtContent.EndColor);
         card.HighlightHighest(false);
         Assert.False(F<Timer>(card, "timer1").Enabled);
     }

@@ -26,9 +26,7 @@ namespace ValteTo
             _startColor = txtContent.StartColor;
             _endColor = txtContent.EndColor;
             _oldStartColor = txtContent.StartColor;
-            // The old end colour is taken from txtContent.StartColor, so after blinking stops both
-            // gradient ends show the designer start colour.
-            _oldEndColor = txtContent.StartColor;
+            _oldEndColor = txtContent.EndColor;
         }
 
         /// <summary>
@@ -52,14 +50,16 @@ namespace ValteTo
 
         /// <summary>
         /// Starting the timer needs BlinkFrequency above zero, because a WinForms timer rejects a
-        /// zero or negative interval. Stopping restores the saved colours so no card is left
-        /// mid-blink.
+        /// zero or negative interval; stopping does not touch the interval. Stopping restores the
+        /// saved colours so no card is left mid-blink.
         /// </summary>
         public void HighlightHighest(bool val)
         {
-            timer1.Interval = blinkFrequency;
             if (val)
+            {
+                timer1.Interval = blinkFrequency;
                 timer1.Start();
+            }
             else
             {
                 timer1.Stop();

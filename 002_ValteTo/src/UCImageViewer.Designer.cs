@@ -25,6 +25,7 @@ namespace ValteTo {
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Resize += new System.EventHandler(this.OnResize);
         }
 
         #endregion

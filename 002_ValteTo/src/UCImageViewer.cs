@@ -70,6 +70,7 @@ namespace ValteTo
             imgWidth = (int)(imgWidth * ratio);
             imgHeight = (int)(imgHeight * ratio);
 
+            if (m_Image != null) m_Image.Dispose();
             m_Image = new System.Drawing.Bitmap(imgWidth, imgHeight);
             Graphics g = Graphics.FromImage(m_Image);
             g.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -111,16 +112,17 @@ namespace ValteTo
             int drawPosX = 4 + (maxWidth - imgWidth) / 2;
             int drawPosY = 4 + (maxHeight - imgHeight) / 2;
 
-            g.DrawRectangle(new Pen(Color.Gray), drawPosX, drawPosY, imgWidth, imgHeight);
+            using (Pen pen = new Pen(Color.Gray)) g.DrawRectangle(pen, drawPosX, drawPosY, imgWidth, imgHeight);
 
             if (m_IsThumbnail)
             {
                 // The shadow is offset 3 pixels so the image's top-left corner stays unshadowed;
                 // it is drawn before the image, so only the part outside the image shows.
+                using (Pen pen = new Pen(Color.DarkGray))
                 for (int i = 0; i < 3; i++)
                 {
-                    g.DrawLine(new Pen(Color.DarkGray), new Point(drawPosX + 3, drawPosY + imgHeight + 1 + i), new Point(drawPosX + imgWidth + 3, drawPosY + imgHeight + 1 + i));
-                    g.DrawLine(new Pen(Color.DarkGray), new Point(drawPosX + imgWidth + 1 + i, drawPosY + 3), new Point(drawPosX + imgWidth + 1 + i, drawPosY + imgHeight + 3));
+                    g.DrawLine(pen, new Point(drawPosX + 3, drawPosY + imgHeight + 1 + i), new Point(drawPosX + imgWidth + 3, drawPosY + imgHeight + 1 + i));
+                    g.DrawLine(pen, new Point(drawPosX + imgWidth + 1 + i, drawPosY + 3), new Point(drawPosX + imgWidth + 1 + i, drawPosY + imgHeight + 3));
                 }
             }
 
@@ -129,9 +131,9 @@ namespace ValteTo
             if (m_IsActive)
             {
                 // The frames are drawn after the image so they sit on top of it.
-                g.DrawRectangle(new Pen(Color.White, 1), drawPosX, drawPosY, imgWidth, imgHeight);
+                using (Pen pen = new Pen(Color.White, 1)) g.DrawRectangle(pen, drawPosX, drawPosY, imgWidth, imgHeight);
                 // Drawn 2 pixels outside the image, inside the 4-pixel margin.
-                g.DrawRectangle(new Pen(Color.Blue, 2), drawPosX - 2, drawPosY - 2, imgWidth + 4, imgHeight + 4);
+                using (Pen pen = new Pen(Color.Blue, 2)) g.DrawRectangle(pen, drawPosX - 2, drawPosY - 2, imgWidth + 4, imgHeight + 4);
             }
         }
 

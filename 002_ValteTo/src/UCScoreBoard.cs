@@ -364,6 +364,7 @@ namespace ValteTo
                 // from 10 cards by -3 removes "10", "9" and "8".
                 for (int i = keyTracker; i >= totalCards + 1; i--)
                 {
+                    ht[tempKT.ToString()].Dispose();
                     ht.Remove(tempKT.ToString());
                     tempKT--;
                 }
@@ -432,7 +433,7 @@ namespace ValteTo
 
 
         /// <summary>
-        /// Setting this discards every card, including scores, and builds a new board. Values above
+        /// Setting this disposes every card, including scores, and builds a new board. Values above
         /// 50 are capped at 50.
         /// </summary>
         public int TotalCards
@@ -450,6 +451,8 @@ namespace ValteTo
                 totalCards = value;
                 try
                 {
+                    foreach (UCCard card in ht.Values)
+                        card.Dispose();
                     ht.Clear();
                 }
                 catch (NullReferenceException)
