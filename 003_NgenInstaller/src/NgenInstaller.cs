@@ -22,14 +22,15 @@ namespace NgenInstaller
 		protected override void OnBeforeInstall(IDictionary savedState)
 		{
 			// Process name is matched without the ".exe" extension; no match yields an empty list
-			// and nothing is killed. Kill throws if a process exits first or access is denied.
-			Process.GetProcessesByName("X10nets").ToList().ForEach(P => P.Kill());
+			// and nothing is killed. Kill throws if a process exits first or access is denied; each
+			// killed process is waited for, so its files are free before the install goes on.
+			Process.GetProcessesByName("X10nets").ToList().ForEach(P => { P.Kill(); P.WaitForExit(); });
 			base.OnBeforeInstall(savedState);
 		}
 
 		protected override void OnBeforeUninstall(IDictionary savedState)
 		{
-			Process.GetProcessesByName("X10nets").ToList().ForEach(P => P.Kill());
+			Process.GetProcessesByName("X10nets").ToList().ForEach(P => { P.Kill(); P.WaitForExit(); });
 			base.OnBeforeUninstall(savedState);
 		}
 
