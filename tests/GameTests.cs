@@ -136,6 +136,9 @@ public class GameTests : IDisposable
     {
         Start(3, lockout: true);
         Assert.True(Ctl("pbxLock").Visible);
+        Board.Press(Keys.NumPad5, ctrl: true); // no such player: nothing to lock
+        Board.Press(Keys.D4, ctrl: true);
+        Assert.Empty((System.Collections.Generic.List<string>)Board.Field(b, "lockedPlayersList"));
         Buzz(1);
         Judge(RESPONSE.INCORRECT);
         Assert.True(Changer(1).CurrentLockStatus);
@@ -153,6 +156,13 @@ public class GameTests : IDisposable
         Board.Press(Keys.D3, ctrl: true);
         Buzz(1);
         Judge(RESPONSE.INCORRECT);
+        Assert.DoesNotContain(new[] { 1, 2, 3 }, i => Changer(i).CurrentLockStatus);
+        // So does the last free player's timing out.
+        Board.Press(Keys.D2, ctrl: true);
+        Board.Press(Keys.D3, ctrl: true);
+        Buzz(1);
+        var p = Popup;
+        for (int t = 0; t < 10 && !p.IsDisposed; t++) Board.Call(p, "tmrCountDown_Tick", p, EventArgs.Empty);
         Assert.DoesNotContain(new[] { 1, 2, 3 }, i => Changer(i).CurrentLockStatus);
     }
 
@@ -176,6 +186,11 @@ public class GameTests : IDisposable
         Assert.False(Options.GameStarted);
         Assert.Equal("", Clock(b));
         Assert.Equal("WINNER\nPlayer 2", Shown);
+        // A running clock is extended without a question; a length below the extended one asks.
+        Start(2, minutes: 2);
+        Assert.False(Board.Answer("frmMessageBox", "btnYes", () => Combo("cmbGameLength").SelectedIndex = 4));
+        Assert.True(Board.Answer("frmMessageBox", "btnYes", () => Combo("cmbGameLength").SelectedIndex = 3));
+        Assert.Equal("3:00", Clock(b));
     }
 
     [Fact]

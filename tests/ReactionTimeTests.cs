@@ -40,6 +40,9 @@ public class ReactionTimeTests
         ReactionTime.TimerLength = 4;
         // Fewer players than a game left running by another test asks for confirmation.
         Board.Answer("frmMessageBox", "btnYes", () => Board.Find<ComboBox>("cmbContestant").SelectedItem = 4);
+        ReactionTime.TurnOnBuzzerLights = true;
+        Board.Call(b, "ExecuteResponseModeOptions", new KeyEventArgs(Keys.G)); // not the start key
+        Assert.False(ReactionTime.CurrentStatus || ((Timer)Board.Field(b, "TotalResponseModetimer")).Enabled || ((Timer)Board.Field(b, "timerLightsOn")).Enabled);
         Board.Call(b, "ExecuteResponseModeOptions", new KeyEventArgs(Keys.F));
         Assert.True(ReactionTime.CurrentStatus);
         foreach (byte remote in new byte[] { 3, 1, 3 })
@@ -50,7 +53,7 @@ public class ReactionTimeTests
         for (int i = 0; i < 60 && Summaries().Length == 0; i++) Board.Pump(100);
         Transceiver.Close();
         Environment.SetEnvironmentVariable("SCOREMASTER_HID", null);
-        ReactionTime.ReactionTimeStatus = false;
+        ReactionTime.ReactionTimeStatus = ReactionTime.TurnOnBuzzerLights = false;
         var shown = Summaries();
         Assert.Equal(2, shown.Length);
         Assert.Equal(new object[] { "3", "1" }, Rows(shown[0], "PlayerId"));

@@ -133,8 +133,8 @@ namespace ScoreMaster
                                     PlayFlashSoundFile(GlobalValues.XinCorrectSound);
                                     frm.BytesArray = GlobalValues.ScoreMasterWSilenceBytes;
                                     frm2.BytesArray = GlobalValues.ScoreMasterWSilenceBytes;
-                                    frm.FileLength = FlashLength.Correct;
-                                    frm2.FileLength = FlashLength.Correct;
+                                    frm.FileLength = FlashLength.Incorrect;
+                                    frm2.FileLength = FlashLength.Incorrect;
                                 }
                                 else
                                 {
@@ -381,11 +381,12 @@ namespace ScoreMaster
             {
                 var xsr = new XmlSerializer(typeof(StartupValues));
                 // This overwrites StartupValues.xml with the current test object.
-                TextWriter wr = new StreamWriter(GlobalValues.ConfigPath + "\\StartupValues.xml");
-                xsr.Serialize(wr, test);
-                wr.Close();
+                using (TextWriter wr = new StreamWriter(GlobalValues.ConfigPath + "\\StartupValues.xml"))
+                {
+                    xsr.Serialize(wr, test);
+                    wr.Close();
+                }
                 xsr = null;
-                wr = null;
             }
             catch (Exception)
             {
@@ -820,7 +821,7 @@ namespace ScoreMaster
             this.RemoveHooks();
             // A handler whose removal threw twice is flagged. It is then not added again, because
             // a second subscription would run the handler twice per key.
-            if (keyDownStillExist || keyDownStillExist)
+            if (keyDownStillExist || keyUpStillExist)
                 this.RemoveHooks();
 
             if (!keyDownStillExist) Gma.UserActivityMonitor.HookManager.KeyDown += new KeyEventHandler(HookManager_KeyDown);

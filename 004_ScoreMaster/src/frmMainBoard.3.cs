@@ -79,8 +79,9 @@ namespace ScoreMaster
                             else
                             {
                                 // Ctrl plus a digit changes lockout only while the lockout option
-                                // is checked. Otherwise the press is ignored.
-                                if (chkbLock.Checked)
+                                // is checked and the player is in the game. Otherwise the press is
+                                // ignored.
+                                if (chkbLock.Checked && htScorer.ContainsKey(playerValue))
                                 {
                                     if (lockedPlayersList.Contains(playerValue.ToString()))
                                     {
@@ -172,7 +173,7 @@ namespace ScoreMaster
                             }
                             else
                             {
-                                if (chkbLock.Checked)
+                                if (chkbLock.Checked && htScorer.ContainsKey(playerValue))
                                 {
                                     if (lockedPlayersList.Contains(playerValue.ToString()))
                                     {
@@ -812,6 +813,7 @@ namespace ScoreMaster
                     btnPause.Text = "Pause";
                     btnPause.Visible = true;
                     totalGameLength = Convert.ToInt32(cmbGameLength.SelectedItem.ToString()) * 60;
+                    oldGameLength = Convert.ToInt32(cmbGameLength.SelectedItem.ToString());
                     if (!timerGameLength.Enabled)
                     {
 

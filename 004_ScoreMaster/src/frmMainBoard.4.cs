@@ -440,7 +440,7 @@ namespace ScoreMaster
             {
                 for (int i = 0; i < highestPlayer.Count; i++)
                 {
-                    if (maxScore > 0)
+                    if (i > 0)
                     {
                         if (maxScore != highestPlayer[i].NScore)
                         {
@@ -587,13 +587,13 @@ namespace ScoreMaster
                     frmReactionTime.GetInstance().Show();
                 }
 
-                if (ReactionTime.TurnOnBuzzerLights)
+                if (ReactionTime.CurrentStatus && ReactionTime.TurnOnBuzzerLights)
                 {
                     Wireless.Transceiver.SetLED(Wireless.LEDState.ON, (byte)1);
                     timerLightsOn.Start();
                 }
 
-                if (ReactionTime.TimerLength > 0)
+                if (ReactionTime.CurrentStatus && ReactionTime.TimerLength > 0)
                 {
                     // TimerLength is in seconds, so 5 gives a 5000 ms limit. Zero or less leaves
                     // the run open until enough players respond.

@@ -320,6 +320,7 @@ namespace ScoreMaster
 
         private void PopulateLogoSettings()
         {
+            Image oldLogo = pnlLogo.BackgroundImage;
             // Everything is made visible first so only the hide option ends up turning elements
             // off.
             QMProductName.Visible = true;
@@ -343,9 +344,11 @@ namespace ScoreMaster
                 }
                 else if (Options.CustomSettings.Equals(CustomOptions.customOption))
                 {
-                    // A missing custom logo file falls back to the default image.
+                    // A missing or unreadable custom logo file falls back to the default image. The
+                    // logo is a copy, so the file stays free to change.
                     if (System.IO.File.Exists(Options.LogoPath))
-                        pnlLogo.BackgroundImage = Image.FromFile(Options.LogoPath);
+                        try { using (Image logo = Image.FromFile(Options.LogoPath)) pnlLogo.BackgroundImage = new Bitmap(logo); }
+                        catch (OutOfMemoryException) { pnlLogo.BackgroundImage = GlobalValues.DefaultImage; }
                     else
                         pnlLogo.BackgroundImage = GlobalValues.DefaultImage;
 
@@ -363,6 +366,8 @@ namespace ScoreMaster
             // ended up showing.
             frmScoreBoard.GetInstance().pbxLogoSecondary.Image = pnlLogo.BackgroundImage;
             frmScoreBoard.GetInstance().pbxLogoSecondary.Refresh();
+            if (oldLogo != null && oldLogo != pnlLogo.BackgroundImage && oldLogo != GlobalValues.DefaultImage)
+                oldLogo.Dispose();
         }
 
         private void blockScoreBoard_Click(object sender, EventArgs e)

@@ -752,9 +752,9 @@ namespace ScoreMaster
                     for (int i = 1; i <= htPlayers.Count; i++)
                     {
                         if (i <= 9)
-                            pNo += "0" + i.ToString();
+                            pNo = "0" + i.ToString();
                         else
-                            pNo += i.ToString();
+                            pNo = i.ToString();
                         // playerNames must hold the keys "1" up to the player count as strings,
                         // otherwise this lookup throws.
                         PlayerName = playerNames[i.ToString()];
@@ -888,6 +888,9 @@ namespace ScoreMaster
                         {
                             pbxLock.Image = ScoreMaster.Properties.Resources.Lock_Unlock;
                         }
+                        // As for a wrong answer, the last free player timing out unlocks everyone.
+                        if (lockedPlayersList.Count == totalPlayers)
+                            pbxLock_Click(sender, e);
                     }
                     // Only the Incorrect setting deducts on a timeout, and only when deduction is
                     // switched on. Any other setting below Correct leaves the score unchanged.
