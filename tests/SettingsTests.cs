@@ -69,6 +69,20 @@ public class SettingsTests
     }
 
     [Fact]
+    public void ReactionTimeSettingsTakeTypedNumbers()
+    {
+        int length = ReactionTime.TimerLength, first = ReactionTime.HtScores[1];
+        Dialog<frmReactionTimeSettings>("responseModeToolStripMenuItem", f =>
+        {
+            Get<NumericUpDown>(f, "nudTimerLength").Text = "7";
+            Get<NumericUpDown[]>(f, "nudPoints")[0].Text = "9";
+        });
+        Assert.Equal(new[] { 7, 9 }, new[] { ReactionTime.TimerLength, ReactionTime.HtScores[1] });
+        ReactionTime.TimerLength = length;
+        ReactionTime.HtScores[1] = first;
+    }
+
+    [Fact]
     public void PlayerNamesDialogNamesEveryPlayerForBoardAndScoreboard()
     {
         Dialog<frmPlayerConfig>("toolStripMenuItem2", f =>

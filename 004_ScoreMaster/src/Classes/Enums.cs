@@ -1,3 +1,6 @@
+using System;
+using System.Windows.Forms;
+
 namespace ScoreMaster.Classes
 {
     public enum FlashVideos { CORRECT, INCORRECT, WINNER, TIE, TIMESUP }
@@ -27,5 +30,16 @@ namespace ScoreMaster.Classes
         /// Keys of Options.HTFrmColor for the items of the player question screen.
         /// </summary>
         public enum HoldTimeFrmItemsKeys { Label_Title, Button_PlayerId, Label_PlayerName, Label_WhatIsYourAnswer }
+
+        /// <summary>
+        /// The number the box shows, typed or not: Mono's NumericUpDown takes a typed number into
+        /// Value only once the box validates it, and reading Value does not.
+        /// </summary>
+        public static int TypedValue(this NumericUpDown box)
+        {
+            decimal typed;
+            if (decimal.TryParse(box.Text, out typed)) box.Value = Math.Max(box.Minimum, Math.Min(box.Maximum, typed));
+            return (int)box.Value;
+        }
     }
 }

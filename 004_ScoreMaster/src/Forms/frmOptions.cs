@@ -140,7 +140,7 @@ namespace ScoreMaster.Forms
             app.EnableBuzzer = chkBuzzer.Checked;
             app.ExclusiveVideo = chkExclusiveVideo.Checked;
             app.MediaHotKeyPreference = chkMediaHotKey.Checked;
-            app.DefaultTimeForMedia = (int)nudMediaTime.Value;
+            app.DefaultTimeForMedia = nudMediaTime.TypedValue();
             app.BuzzOnPlayingMedia = chkBuzzOnMedia.Checked;
             app.CustomStandbyImage = txtStandbyImage.Text;
             app.BlockWithStandbyImage = chkBlockStandby.Checked;

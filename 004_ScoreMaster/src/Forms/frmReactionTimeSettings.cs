@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using ScoreMaster.Classes;
 
 namespace ScoreMaster
 {
@@ -46,8 +47,8 @@ namespace ScoreMaster
             ReactionTime.TurnOnBuzzerLights = chkBuzzerLights.Checked;
             // Letters are kept in upper case, as the board's GetChar returns them.
             ReactionTime.StartTimerWithKey = cmbStartKey.SelectedItem.ToString();
-            ReactionTime.TimerLength = (int)nudTimerLength.Value;
-            for (int i = 1; i <= 20; i++) ReactionTime.HtScores[i] = (int)nudPoints[i - 1].Value;
+            ReactionTime.TimerLength = nudTimerLength.TypedValue();
+            for (int i = 1; i <= 20; i++) ReactionTime.HtScores[i] = nudPoints[i - 1].TypedValue();
             this.DialogResult = DialogResult.OK;
         }
 
