@@ -34,6 +34,8 @@ static class Board
     public static readonly string Home = Path.Combine(Path.GetTempPath(), "sm-home-" + Guid.NewGuid().ToString("N"));
     /// <summary>The config files as the start left them (name → text).</summary>
     public static readonly Dictionary<string, string> Written = new Dictionary<string, string>();
+    /// <summary>What the start then read back: names, question value, the host remote's left-up button.</summary>
+    public static object[] FirstRead;
     public static bool HelpShown;
     static frmMainBoard board;
     /// <summary>The titles of the modal dialogs that the watch closed since the last test ended.</summary>
@@ -82,6 +84,7 @@ static class Board
             string p = GlobalValues.ConfigPath + "\\" + f;
             if (File.Exists(p)) Written[f] = File.ReadAllText(p);
         }
+        FirstRead = new object[] { ((Dictionary<string, string>)Field(board, "playerNames")).Count, Find<ComboBox>(board, "cbxScoreValue").SelectedItem, Options.HostRemoteLeftUp };
         return board;
     }
 

@@ -16,20 +16,12 @@ public class ReactionTimeTests
         return f.DataSource.Rows.Cast<DataRow>().Select(r => r[column]).ToArray();
     }
 
-    // The names as the next start reads them (the first start writes the file after reading it).
-    static frmMainBoard Get()
-    {
-        var b = Board.Get();
-        Board.Call(b, "PopulatePlayerNames");
-        return b;
-    }
-
     static string Average(frmResponseTimeSummary f) { return ((Label)Board.Field(f, "lblAverage")).Text; }
 
     [Fact]
     public void TimedRunListsFirstPressOfEachRemote()
     {
-        var b = Get();
+        var b = Board.Get();
         string hid = Path.GetTempFileName();
         Environment.SetEnvironmentVariable("SCOREMASTER_HID", hid);
         Environment.SetEnvironmentVariable("SCOREMASTER_HID_OUT", hid + ".out");
@@ -68,7 +60,7 @@ public class ReactionTimeTests
     [Fact]
     public void SummaryKeepsFirstPressesInOrderWithPointsByPositionAndAverage()
     {
-        var b = Get();
+        var b = Board.Get();
         var ms = typeof(frmMainBoard).GetField("msCount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
         ReactionTime.AwardPoint = true;
         ReactionTime.HtScores[1] = 7; ReactionTime.HtScores[2] = 4; ReactionTime.HtScores[3] = 1;

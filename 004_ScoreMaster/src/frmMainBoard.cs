@@ -218,7 +218,8 @@ namespace ScoreMaster
             cbxOnResponseTimeout.SelectedIndexChanged += (S, E) => { ScoreMaster.Properties.Settings.Default.onTimeOut = cbxOnResponseTimeout.SelectedIndex; ScoreMaster.Properties.Settings.Default.Save(); };
             // Each config file is created from its embedded resource only when it is missing, so
             // files already on disk are never overwritten. The text is parsed before saving, so a
-            // malformed resource throws here rather than being written.
+            // malformed resource throws here rather than being written. The board then reads the
+            // new file, which it found missing when it was constructed.
             if (!Directory.Exists(GlobalValues.ConfigPath)) Directory.CreateDirectory(GlobalValues.ConfigPath);
 
             if (!File.Exists(GlobalValues.ConfigPath + "\\AppOptions.xml"))
@@ -227,6 +228,7 @@ namespace ScoreMaster
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(xmlText);
                 doc.Save(GlobalValues.ConfigPath + "\\AppOptions.xml");
+                PopulateOptionsTable();
             }
 
             if (!File.Exists(GlobalValues.ConfigPath + "\\PlayerNameConfig.xml"))
@@ -235,6 +237,7 @@ namespace ScoreMaster
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(xmlText);
                 doc.Save(GlobalValues.ConfigPath + "\\PlayerNameConfig.xml");
+                PopulatePlayerNames();
             }
 
             if (!File.Exists(GlobalValues.ConfigPath + "\\SoundData.xml"))
@@ -243,6 +246,7 @@ namespace ScoreMaster
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(xmlText);
                 doc.Save(GlobalValues.ConfigPath + "\\SoundData.xml");
+                PopulateCustomSounds();
             }
 
             if (!File.Exists(GlobalValues.ConfigPath + "\\StartupValues.xml"))
@@ -251,6 +255,8 @@ namespace ScoreMaster
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(xmlText);
                 doc.Save(GlobalValues.ConfigPath + "\\StartupValues.xml");
+                DeserializeObjects();
+                LoadStartupValues();
             }
 
             if(!Program.Registered)
