@@ -34,7 +34,8 @@ static class Board
     public static readonly string Home = Path.Combine(Path.GetTempPath(), "sm-home-" + Guid.NewGuid().ToString("N"));
     /// <summary>The config files as the start left them (name → text).</summary>
     public static readonly Dictionary<string, string> Written = new Dictionary<string, string>();
-    /// <summary>What the start then read back: names, question value, the host remote's left-up button.</summary>
+    /// <summary>What the start then read back: names, question value, the host remote's left-up
+    /// button, the scoreboard's score colour.</summary>
     public static object[] FirstRead;
     public static bool HelpShown;
     static frmMainBoard board;
@@ -84,7 +85,8 @@ static class Board
             string p = GlobalValues.ConfigPath + "\\" + f;
             if (File.Exists(p)) Written[f] = File.ReadAllText(p);
         }
-        FirstRead = new object[] { ((Dictionary<string, string>)Field(board, "playerNames")).Count, Find<ComboBox>(board, "cbxScoreValue").SelectedItem, Options.HostRemoteLeftUp };
+        FirstRead = new object[] { ((Dictionary<string, string>)Field(board, "playerNames")).Count, Find<ComboBox>(board, "cbxScoreValue").SelectedItem, Options.HostRemoteLeftUp,
+            ((Color[])Field(Find<ValteTo.UCScoreBoard>(frmScoreBoard.GetInstance(), "ucScoreBoard"), "scoreColor"))[0] };
         return board;
     }
 

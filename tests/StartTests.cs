@@ -20,7 +20,8 @@ public class StartTests
         Assert.StartsWith(Board.Home, GlobalValues.ConfigPath);
         foreach (var r in new[] { "AppOptions", "PlayerNameConfig", "SoundData", "StartupValues" })
             Assert.Equal(Xml((string)typeof(Resources).GetProperty(r).GetValue(null)), Xml(Board.Written[r + ".xml"]));
-        Assert.Equal(new object[] { 50, 1, GlobalValues.HOSTREMOTECORRECT }, Board.FirstRead);
+        bool two = Screen.AllScreens.Length > 1;
+        Assert.Equal(new object[] { 50, 1, GlobalValues.HOSTREMOTECORRECT, two ? System.Drawing.Color.Tomato : System.Drawing.Color.Gold }, Board.FirstRead);
         Assert.True(Board.HelpShown);
         var program = typeof(frmMainBoard).Assembly.GetType("ScoreMaster.Program");
         Assert.False((bool)Board.Field(program, "Registered"));

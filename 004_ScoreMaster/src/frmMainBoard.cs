@@ -229,6 +229,7 @@ namespace ScoreMaster
                 doc.LoadXml(xmlText);
                 doc.Save(GlobalValues.ConfigPath + "\\AppOptions.xml");
                 PopulateOptionsTable();
+                if (GlobalValues.SecondaryAttached) frmScoreBoard.GetInstance().CustomizeColor();
             }
 
             if (!File.Exists(GlobalValues.ConfigPath + "\\PlayerNameConfig.xml"))
