@@ -40,6 +40,12 @@ public class GameTests : IDisposable
 
     static void Arrow(int id, string button) => ((Button)Board.Find<Control>(Changer(id), button)).PerformClick();
     static void Judge(RESPONSE r) => frmResponseResult.GetInstance().PerformAnswerOption(r);
+    // The popup's countdown runs out.
+    static void TimeOut()
+    {
+        var p = Popup;
+        for (int t = 0; t < 10 && !p.IsDisposed; t++) Board.Call(p, "tmrCountDown_Tick", p, EventArgs.Empty);
+    }
     static void Buzz(int id) => Board.Press((Keys)((int)Keys.D0 + id % 10));
     static void Tick() => Board.Call(Board.Get(), "timerGameLength_Tick", null, EventArgs.Empty);
 
@@ -112,8 +118,7 @@ public class GameTests : IDisposable
             Assert.Equal(i, Settings.Default.onTimeOut);
             int before = int.Parse(Changer(2).CurrentScore);
             Buzz(2);
-            var p = Popup;
-            for (int t = 0; t < 10 && !p.IsDisposed; t++) Board.Call(p, "tmrCountDown_Tick", p, EventArgs.Empty);
+            TimeOut();
             Assert.Equal(before + change[i], int.Parse(Changer(2).CurrentScore));
         }
         Combo("cbxOnResponseTimeout").SelectedIndex = 0;
@@ -161,8 +166,7 @@ public class GameTests : IDisposable
         Board.Press(Keys.D2, ctrl: true);
         Board.Press(Keys.D3, ctrl: true);
         Buzz(1);
-        var p = Popup;
-        for (int t = 0; t < 10 && !p.IsDisposed; t++) Board.Call(p, "tmrCountDown_Tick", p, EventArgs.Empty);
+        TimeOut();
         Assert.DoesNotContain(new[] { 1, 2, 3 }, i => Changer(i).CurrentLockStatus);
     }
 
