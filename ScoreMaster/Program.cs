@@ -18,7 +18,7 @@ namespace ScoreMaster
     internal static class Program
     {
         private static Mutex mutex = new Mutex(true, "23d86e82-366c-4f60-aeb6-4381936b4c6c");
-        public static StartupValues test = new StartupValues();
+        public static StartupValues startupValues = new StartupValues();
         internal static System.Windows.Forms.Timer tmrDemoSplash = new System.Windows.Forms.Timer();
         private delegate void delTimer();
         public static ApplicationContext Context = new ApplicationContext();
@@ -84,7 +84,7 @@ namespace ScoreMaster
                     }
                     Registar_Dlls(Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles) + @"\X10\Common\ahscript.dll");
 
-                    // On failure, test keeps the default StartupValues created in its field
+                    // On failure, startupValues keeps the default StartupValues created in its field
                     // initializer.
                     DeserializeObjects();
 
@@ -222,7 +222,7 @@ namespace ScoreMaster
         /// </summary>
         private static bool ReadFromRegistry(string KeyName, string ValueName, ref object Value)
         {
-            bool reKey = false;
+            bool success = false;
             try
             {
                 using (RegistryKey key = Registry.LocalMachine.OpenSubKey(KeyName))
@@ -232,13 +232,13 @@ namespace ScoreMaster
                         Value = key.GetValue(ValueName);
                     }
                 }
-                reKey = true;
+                success = true;
             }
             catch (Exception)
             {
-                reKey = false;
+                success = false;
             }
-            return reKey;
+            return success;
         }
         private static void Registar_Dlls(string filePath)
         {
@@ -272,17 +272,17 @@ namespace ScoreMaster
         /// </summary>
         private static bool WriteToRegistry(string KeyName, string ValueName, object Value, RegistryValueKind kind)
         {
-            bool reKey = false;
+            bool success = false;
             try
             {
                 Registry.SetValue(KeyName, ValueName, Value, kind);
-                reKey = true;
+                success = true;
             }
             catch (Exception)
             {
-                reKey = false;
+                success = false;
             }
-            return reKey;
+            return success;
         }
 
         private static bool DeserializeObjects()
@@ -293,7 +293,7 @@ namespace ScoreMaster
                 XmlSerializer serializer = new XmlSerializer(typeof(StartupValues));
                 using (TextReader textReader = new StreamReader(GlobalValues.ConfigPath + "\\StartupValues.xml"))
                 {
-                    test = (StartupValues)serializer.Deserialize(textReader);
+                    startupValues = (StartupValues)serializer.Deserialize(textReader);
                     textReader.Close();
                 }
                 serializer = null;

@@ -358,10 +358,10 @@ namespace ScoreMaster
             try
             {
                 var xmls = new XmlSerializer(typeof(StartupValues));
-                // Any read or parse failure returns false and leaves test as it was.
+                // Any read or parse failure returns false and leaves startupValues as it was.
                 using (TextReader reader = new StreamReader(GlobalValues.ConfigPath + "\\StartupValues.xml"))
                 {
-                    test = (StartupValues)xmls.Deserialize(reader);
+                    startupValues = (StartupValues)xmls.Deserialize(reader);
                     reader.Close();
                 }
                 xmls = null;
@@ -380,10 +380,10 @@ namespace ScoreMaster
             try
             {
                 var xsr = new XmlSerializer(typeof(StartupValues));
-                // This overwrites StartupValues.xml with the current test object.
+                // This overwrites StartupValues.xml with the current startupValues object.
                 using (TextWriter wr = new StreamWriter(GlobalValues.ConfigPath + "\\StartupValues.xml"))
                 {
-                    xsr.Serialize(wr, test);
+                    xsr.Serialize(wr, startupValues);
                     wr.Close();
                 }
                 xsr = null;
@@ -509,9 +509,9 @@ namespace ScoreMaster
 
                 if (!string.IsNullOrEmpty(mediaFile) && File.Exists(mediaFile))
                 {
-                    // The extension is lower-cased before it is compared with piclist, so ".JPG"
+                    // The extension is lower-cased before it is compared with imageExtensions, so ".JPG"
                     // and ".jpg" match alike.
-                    if (piclist.Contains(Path.GetExtension(mediaFile.ToLower())))
+                    if (imageExtensions.Contains(Path.GetExtension(mediaFile.ToLower())))
                     {
                         frmImagePreviewer f2;
                         if (GlobalValues.SecondaryAttached)
@@ -537,7 +537,7 @@ namespace ScoreMaster
                         f2.Dock = DockStyle.Fill;
                         f2.TopLevel = false;
                         pnlMdi.Controls.Add(f2);
-                        f2.FormClosed += new FormClosedEventHandler(F2_FormClosed);
+                        f2.FormClosed += new FormClosedEventHandler(frmImagePreviewer_FormClosed);
                         f2.Show();
                     }
                     else if (int.TryParse(pid, out key))
@@ -558,7 +558,7 @@ namespace ScoreMaster
             }
         }
 
-        private void F2_FormClosed(object sender, FormClosedEventArgs e)
+        private void frmImagePreviewer_FormClosed(object sender, FormClosedEventArgs e)
         {
             // When a previewer closes, focus returns to the result popup's player field.
             frmResponseResult.GetInstance().txtPlayerNo.Focus();
@@ -573,7 +573,7 @@ namespace ScoreMaster
             return devId;
         }
 
-        private void ucScoreChanger1_PlayerEventClick(object sender, PlayerEvent e)
+        private void scoreChanger_PlayerEventClick(object sender, PlayerEvent e)
         {
             // checking for locked
             if (chkbLock.Checked && lockedPlayersList.Contains(e.CurrentControl.PlayerId))
@@ -624,8 +624,8 @@ namespace ScoreMaster
                 f2.TimeLeft = cmbResponseTime.SelectedItem.ToString();
                 // The popup is a single shared instance. Removing before adding keeps exactly one
                 // FormClosing handler on it.
-                f2.FormClosing -= new FormClosingEventHandler(f_FormClosing);
-                f2.FormClosing += new FormClosingEventHandler(f_FormClosing);
+                f2.FormClosing -= new FormClosingEventHandler(frmResponseResult_FormClosing);
+                f2.FormClosing += new FormClosingEventHandler(frmResponseResult_FormClosing);
                 f2.TopLevel = false;
                 f2.PlayerNo = currentPlayer.PlayerId;
                 f2.PlayerName = this.playerNames[currentPlayer.PlayerId];

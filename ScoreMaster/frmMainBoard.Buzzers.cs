@@ -22,20 +22,20 @@ namespace ScoreMaster
     {
         private static long msCount;
 
-        private void p2_eventData(object sender, EventArgs e)
+        private void embeddedPlayer_eventData(object sender, EventArgs e)
         {
-            if (p1 != null)
+            if (secondaryPlayer != null)
             {
-                p1.PlayPauseAction();
+                secondaryPlayer.PlayPauseAction();
             }
         }
 
-        private void p2_FormClosing(object sender, FormClosingEventArgs e)
+        private void embeddedPlayer_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Errors while closing p1 are ignored so they cannot stop this form from closing.
+            // Errors while closing secondaryPlayer are ignored so they cannot stop this form from closing.
             try
             {
-                if (p1 != null) p1.Close();
+                if (secondaryPlayer != null) secondaryPlayer.Close();
             }
             catch (Exception) { }
         }
@@ -293,7 +293,7 @@ namespace ScoreMaster
         /// recorded, while a timing run is active and buzzers are enabled, and never reach game
         /// handling.
         /// </summary>
-        private void MethodToUpdateUI(Wireless.Transceiver.RemoteEventArgs e)
+        private void ProcessButtonPressed(Wireless.Transceiver.RemoteEventArgs e)
         {
             if (!ReactionTime.ReactionTimeStatus) ExecuteCrossThread(e);
             else if (ReactionTime.CurrentStatus)
@@ -326,14 +326,14 @@ namespace ScoreMaster
         private void RecordMSResponse(int playerId)
         {
             // Only a player's first press counts. Repeats are dropped, so each player appears once
-            // in prt, in press order.
+            // in responseTimes, in press order.
             if (!responseTrack.ContainsKey(playerId))
             {
                 responseTrack.Add(playerId, msCount);
-                PlayerResponseTime prt1 = new PlayerResponseTime();
-                prt1.PlayerId = playerId;
-                prt1.ResponseTime = responseTrack[playerId];
-                prt.Enqueue(prt1);
+                PlayerResponseTime responseTime = new PlayerResponseTime();
+                responseTime.PlayerId = playerId;
+                responseTime.ResponseTime = responseTrack[playerId];
+                responseTimes.Enqueue(responseTime);
             }
         }
 
@@ -391,7 +391,7 @@ namespace ScoreMaster
             else Options.ActivePlayerId = 0;
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void resetScoresToolStripMenuItem_Click(object sender, EventArgs e)
         {
             btnResetSocre_Click(sender, e);
             if (txtPlayerId.Enabled) txtPlayerId.Focus();
@@ -527,7 +527,7 @@ namespace ScoreMaster
             // press.
             if (e.Control && e.KeyCode == Keys.Z)
             {
-                toolStripMenuItem2_Click(sender, e);
+                playerNamesToolStripMenuItem_Click(sender, e);
             }
             else
             {
@@ -625,7 +625,7 @@ namespace ScoreMaster
             return htCustomSound.ContainsKey(keyCode.ToString());
         }
 
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void playerNamesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (Options.GameStarted && !txtPlayerId.Visible) RemoveHooks();
             frmPlayerConfig.GetInstance().ShowDialog();
@@ -685,7 +685,7 @@ namespace ScoreMaster
                 string strPacket = "";
                 string strBuilder = "";
                 Int32 intCounter = 0;
-                string blnSign = "";
+                string sign = "";
                 int kounter = 0;
 
                 // Out-of-range numbers return before anything is sent, so the correct/incorrect
@@ -731,21 +731,21 @@ namespace ScoreMaster
                 if (htPlayers.ContainsKey(pintPlayerNumber))
                 {
                     strBuilder = htPlayers[pintPlayerNumber].Score;
-                    blnSign = strBuilder[0].ToString();
+                    sign = strBuilder[0].ToString();
                 }
                 else
                 {
                     strBuilder = "0";
-                    blnSign = "+";
+                    sign = "+";
                 }
 
-                if (blnSign == "-")
+                if (sign == "-")
                 {
                     strBuilder = strBuilder.Substring(1);
                 }
                 else
                 {
-                    blnSign = "+";
+                    sign = "+";
                 }
 
                 int val;
@@ -778,7 +778,7 @@ namespace ScoreMaster
                         strBuilder = "0" + strBuilder;
                     }
 
-                    if (blnSign == "-")
+                    if (sign == "-")
                     {
                         strBuilder = "-" + strBuilder;
                     }

@@ -20,9 +20,9 @@ namespace ScoreMaster
             this.menuStrip1 = new MenuStrip();
             this.fileToolStripMenuItem = new ToolStripMenuItem();
             this.optionsToolStripMenuItem = new ToolStripMenuItem();
-            this.toolStripMenuItem1 = new ToolStripMenuItem();
-            this.toolStripMenuItem2 = new ToolStripMenuItem();
-            this.toolStripMenuItem3 = new ToolStripMenuItem();
+            this.resetScoresToolStripMenuItem = new ToolStripMenuItem();
+            this.playerNamesToolStripMenuItem = new ToolStripMenuItem();
+            this.hotKeysToolStripMenuItem = new ToolStripMenuItem();
             this.responseModeToolStripMenuItem = new ToolStripMenuItem();
             this.mnuItemCustomize = new ToolStripMenuItem();
             this.enableTieWinnerToolStripMenuItem = new ToolStripMenuItem();
@@ -79,7 +79,7 @@ namespace ScoreMaster
             this.gLabel6 = new gLabel.gLabel();
             this.gLabel7 = new gLabel.gLabel();
             this.gLabel8 = new gLabel.gLabel();
-            this.gLabel10 = new gLabel.gLabel();
+            this.lblLockout = new gLabel.gLabel();
             this.GLabelTB1 = new gLabel.gLabel();
             this.txtYes = new gLabel.gLabel();
             this.txtNo = new gLabel.gLabel();
@@ -115,7 +115,7 @@ namespace ScoreMaster
             this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.fileToolStripMenuItem, this.helpToolStripMenuItem });
             this.menuStrip1.Name = "menuStrip1";
             this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
-            this.optionsToolStripMenuItem, this.toolStripMenuItem1, this.toolStripMenuItem2, this.toolStripMenuItem3,
+            this.optionsToolStripMenuItem, this.resetScoresToolStripMenuItem, this.playerNamesToolStripMenuItem, this.hotKeysToolStripMenuItem,
             this.responseModeToolStripMenuItem, this.mnuItemCustomize, this.enableTieWinnerToolStripMenuItem,
             this.turnOffAnimatoinsToolStripMenuItem, this.blockScoreBoard, this.toolStripTimeUp, this.testToolStripMenuItem,
             this.exitToolStripMenuItem });
@@ -124,15 +124,15 @@ namespace ScoreMaster
             this.optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
             this.optionsToolStripMenuItem.Text = "Options";
             this.optionsToolStripMenuItem.Click += this.optionsToolStripMenuItem_Click;
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Text = "Reset Scores";
-            this.toolStripMenuItem1.Click += this.toolStripMenuItem1_Click;
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Text = "Player Names (Ctrl+Z)";
-            this.toolStripMenuItem2.Click += this.toolStripMenuItem2_Click;
-            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Text = "Hot Keys";
-            this.toolStripMenuItem3.Click += this.toolStripMenuItem3_Click;
+            this.resetScoresToolStripMenuItem.Name = "resetScoresToolStripMenuItem";
+            this.resetScoresToolStripMenuItem.Text = "Reset Scores";
+            this.resetScoresToolStripMenuItem.Click += this.resetScoresToolStripMenuItem_Click;
+            this.playerNamesToolStripMenuItem.Name = "playerNamesToolStripMenuItem";
+            this.playerNamesToolStripMenuItem.Text = "Player Names (Ctrl+Z)";
+            this.playerNamesToolStripMenuItem.Click += this.playerNamesToolStripMenuItem_Click;
+            this.hotKeysToolStripMenuItem.Name = "hotKeysToolStripMenuItem";
+            this.hotKeysToolStripMenuItem.Text = "Hot Keys";
+            this.hotKeysToolStripMenuItem.Click += this.hotKeysToolStripMenuItem_Click;
             this.responseModeToolStripMenuItem.Name = "responseModeToolStripMenuItem";
             this.responseModeToolStripMenuItem.Text = "Reaction Time Mode";
             this.responseModeToolStripMenuItem.Click += this.responseModeToolStripMenuItem_Click;
@@ -301,11 +301,11 @@ namespace ScoreMaster
             this.gLabel8.Text = "Winning Score";
             this.gLabel7.Text = "Question Value";
             this.GLabelTB1.Text = "Deduct for wrong answer";
-            this.gLabel10.Text = "Lockout";
+            this.lblLockout.Text = "Lockout";
             this.gLabel1.Text = "On response timeout";
             this.gLabel3.Text = "min";
             this.gLabel5.Text = "sec";
-            gLabel.gLabel[] settingLabels = { this.gLabel1, this.gLabel2, this.gLabel3, this.gLabel4, this.gLabel5, this.gLabel6, this.gLabel7, this.gLabel8, this.gLabel10, this.GLabelTB1 };
+            gLabel.gLabel[] settingLabels = { this.gLabel1, this.gLabel2, this.gLabel3, this.gLabel4, this.gLabel5, this.gLabel6, this.gLabel7, this.gLabel8, this.lblLockout, this.GLabelTB1 };
             foreach (gLabel.gLabel l in settingLabels)
             {
                 l.Font = labelFont;
@@ -322,7 +322,7 @@ namespace ScoreMaster
             this.gLabel6.Name = "gLabel6";
             this.gLabel7.Name = "gLabel7";
             this.gLabel8.Name = "gLabel8";
-            this.gLabel10.Name = "gLabel10";
+            this.lblLockout.Name = "lblLockout";
             this.GLabelTB1.Name = "GLabelTB1";
             this.gLabel3.Dock = DockStyle.Fill;
             this.gLabel5.Dock = DockStyle.Fill;
@@ -364,7 +364,7 @@ namespace ScoreMaster
             this.cmbGameLength.SelectedIndexChanged += this.cmbGameLength_SelectedIndexChanged;
             this.cmbResponseTime.SelectedIndexChanged += this.cmbResponseTime_SelectedIndexChanged;
             this.cmbWinningScore.SelectedIndexChanged += this.cmbWinningScore_SelectedIndexChanged;
-            this.cbxScoreValue.SelectedIndexChanged += this.txtValue1_Click;
+            this.cbxScoreValue.SelectedIndexChanged += this.cbxScoreValue_SelectedIndexChanged;
             // combo with its unit: tableLayoutPanel7 (minutes), tableLayoutPanel8 (seconds), tlpQuestionValue
             TableLayoutPanel[] unitRows = { this.tableLayoutPanel7, this.tableLayoutPanel8, this.tlpQuestionValue };
             foreach (TableLayoutPanel t in unitRows)
@@ -426,13 +426,13 @@ namespace ScoreMaster
             this.tableLayoutPanel9.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 40F));
             this.tableLayoutPanel9.RowCount = 1;
             this.tableLayoutPanel9.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
-            this.tableLayoutPanel9.Controls.Add(this.gLabel10, 0, 0);
+            this.tableLayoutPanel9.Controls.Add(this.lblLockout, 0, 0);
             this.tableLayoutPanel9.Controls.Add(this.chkbLock, 1, 0);
             this.tableLayoutPanel9.Controls.Add(this.pbxLock, 2, 0);
             this.tableLayoutPanel9.Name = "tableLayoutPanel9";
-            this.gLabel10.Cursor = Cursors.Hand;
-            this.gLabel10.Dock = DockStyle.Fill;
-            this.gLabel10.Click += this.gLabel10_Click;
+            this.lblLockout.Cursor = Cursors.Hand;
+            this.lblLockout.Dock = DockStyle.Fill;
+            this.lblLockout.Click += this.lblLockout_Click;
             this.chkbLock.Dock = DockStyle.Fill;
             this.chkbLock.Name = "chkbLock";
             this.chkbLock.CheckedChanged += this.chkbLock_CheckedChanged;

@@ -258,35 +258,35 @@ namespace ScoreMaster
         /// </summary>
         private void PopulateStartupValues()
         {
-            if (test == null)
-                test = new ScoreMaster.Classes.StartupValues();
+            if (startupValues == null)
+                startupValues = new ScoreMaster.Classes.StartupValues();
 
-            test.ContestantIndex = cmbContestant.SelectedIndex;
-            test.DeductScores = decductMarks;
-            test.GameLengthIndex = cmbGameLength.SelectedIndex;
-            test.QuestionValue = questionValue;
-            test.ResponseTimeIndex = cmbResponseTime.SelectedIndex;
-            test.FirstScoreWinnerIndex = cmbWinningScore.SelectedIndex;
-            test.LockoutWrongContestant = chkbLock.Checked;
-            test.CustomSettings = Options.CustomSettings;
-            test.LogoPath = Options.LogoPath;
-            test.ProductName = Options.ProductName;
-            test.ScoreBoardTitle = Options.ScoreBoardTitle;
+            startupValues.ContestantIndex = cmbContestant.SelectedIndex;
+            startupValues.DeductScores = decductMarks;
+            startupValues.GameLengthIndex = cmbGameLength.SelectedIndex;
+            startupValues.QuestionValue = questionValue;
+            startupValues.ResponseTimeIndex = cmbResponseTime.SelectedIndex;
+            startupValues.FirstScoreWinnerIndex = cmbWinningScore.SelectedIndex;
+            startupValues.LockoutWrongContestant = chkbLock.Checked;
+            startupValues.CustomSettings = Options.CustomSettings;
+            startupValues.LogoPath = Options.LogoPath;
+            startupValues.ProductName = Options.ProductName;
+            startupValues.ScoreBoardTitle = Options.ScoreBoardTitle;
             // The Enable* fields store the TurnOff* options as they are. LoadStartupValues maps
             // them back the same way, so the round trip keeps the value.
-            test.EnableAnimations = Options.TurnOffAnimations;
-            test.EnableGraphics = Options.TurnOffGraphics;
-            test.BlockScoreBoard = Options.ShowScoreBoard;
-            test.TimesupAsIncorrect = Options.TimesUpAsIncorrect;
-            test.EnableTieWinner = Options.EnableTieWinner;
-            test.HideTimer = Options.HideTimer;
-            test.PlayerIsTeam = Options.TeamInsteadofPlayer;
-            test.HideWhatIsAnswerText = Options.HideWhatIsAnswerText;
+            startupValues.EnableAnimations = Options.TurnOffAnimations;
+            startupValues.EnableGraphics = Options.TurnOffGraphics;
+            startupValues.BlockScoreBoard = Options.ShowScoreBoard;
+            startupValues.TimesupAsIncorrect = Options.TimesUpAsIncorrect;
+            startupValues.EnableTieWinner = Options.EnableTieWinner;
+            startupValues.HideTimer = Options.HideTimer;
+            startupValues.PlayerIsTeam = Options.TeamInsteadofPlayer;
+            startupValues.HideWhatIsAnswerText = Options.HideWhatIsAnswerText;
             // These overwrite the ProductName and ScoreBoardTitle set above, so the saved fields
             // hold the primary and secondary screen texts.
-            test.ProductName = Options.PrimaryScreenText;
-            test.ScoreBoardTitle = Options.SecondaryScreenText;
-            test.TSSupport = Options.TSSupport;
+            startupValues.ProductName = Options.PrimaryScreenText;
+            startupValues.ScoreBoardTitle = Options.SecondaryScreenText;
+            startupValues.TSSupport = Options.TSSupport;
         }
 
         /// <summary>
@@ -295,14 +295,14 @@ namespace ScoreMaster
         /// </summary>
         private void LoadStartupValues()
         {
-            if (test != null)
+            if (startupValues != null)
             {
 
                 // Question values start at 1 while combo indexes start at 0, so a saved value of 1
                 // selects index 0.
-                cbxScoreValue.SelectedIndex = test.QuestionValue - 1;
+                cbxScoreValue.SelectedIndex = startupValues.QuestionValue - 1;
 
-                if (test.DeductScores)
+                if (startupValues.DeductScores)
                 {
                     txtYes_Click(txtYes, null);
                 }
@@ -313,34 +313,34 @@ namespace ScoreMaster
                     txtYes_Click(txtNo, null);
                 }
 
-                decductMarks = test.DeductScores;
-                questionValue = test.QuestionValue;
+                decductMarks = startupValues.DeductScores;
+                questionValue = startupValues.QuestionValue;
 
-                cmbResponseTime.SelectedIndex = test.ResponseTimeIndex;
-                cmbGameLength.SelectedIndex = test.GameLengthIndex;
-                cmbContestant.SelectedIndex = test.ContestantIndex;
-                cmbWinningScore.SelectedIndex = test.FirstScoreWinnerIndex;
-                chkbLock.Checked = test.LockoutWrongContestant;
+                cmbResponseTime.SelectedIndex = startupValues.ResponseTimeIndex;
+                cmbGameLength.SelectedIndex = startupValues.GameLengthIndex;
+                cmbContestant.SelectedIndex = startupValues.ContestantIndex;
+                cmbWinningScore.SelectedIndex = startupValues.FirstScoreWinnerIndex;
+                chkbLock.Checked = startupValues.LockoutWrongContestant;
                 // The lock icon is shown only when lockout is enabled.
                 pbxLock.Visible = chkbLock.Checked;
 
-                Options.ProductName = test.ProductName;
-                Options.ScoreBoardTitle = test.ScoreBoardTitle;
-                Options.LogoPath = test.LogoPath;
-                Options.CustomSettings = test.CustomSettings;
-                Options.TurnOffAnimations = test.EnableAnimations;
-                Options.TurnOffGraphics = test.EnableGraphics;
-                Options.TimesUpAsIncorrect = test.TimesupAsIncorrect;
-                Options.ShowScoreBoard = test.BlockScoreBoard;
-                Options.EnableTieWinner = test.EnableTieWinner;
-                Options.HideTimer = test.HideTimer;
-                Options.TeamInsteadofPlayer = test.PlayerIsTeam;
-                Options.HideWhatIsAnswerText = test.HideWhatIsAnswerText;
+                Options.ProductName = startupValues.ProductName;
+                Options.ScoreBoardTitle = startupValues.ScoreBoardTitle;
+                Options.LogoPath = startupValues.LogoPath;
+                Options.CustomSettings = startupValues.CustomSettings;
+                Options.TurnOffAnimations = startupValues.EnableAnimations;
+                Options.TurnOffGraphics = startupValues.EnableGraphics;
+                Options.TimesUpAsIncorrect = startupValues.TimesupAsIncorrect;
+                Options.ShowScoreBoard = startupValues.BlockScoreBoard;
+                Options.EnableTieWinner = startupValues.EnableTieWinner;
+                Options.HideTimer = startupValues.HideTimer;
+                Options.TeamInsteadofPlayer = startupValues.PlayerIsTeam;
+                Options.HideWhatIsAnswerText = startupValues.HideWhatIsAnswerText;
                 // The screen texts come from the same saved fields that fill ProductName and
                 // ScoreBoardTitle, matching how PopulateStartupValues stored them.
-                Options.PrimaryScreenText = test.ProductName;
-                Options.SecondaryScreenText = test.ScoreBoardTitle;
-                Options.TSSupport = test.TSSupport;
+                Options.PrimaryScreenText = startupValues.ProductName;
+                Options.SecondaryScreenText = startupValues.ScoreBoardTitle;
+                Options.TSSupport = startupValues.TSSupport;
             }
         }
         private void btnPause_Click(object sender, EventArgs e)
@@ -372,7 +372,7 @@ namespace ScoreMaster
         /// Pushes a changed score to the second-screen scoreboard and checks it against the winning
         /// score.
         /// </summary>
-        private void ucScoreChanger1_OnScoreChange(object sender, ValteTo.ScoreChangeEvent e)
+        private void scoreChanger_OnScoreChange(object sender, ValteTo.ScoreChangeEvent e)
         {
             ValteTo.PlayerData player = null;
 
@@ -952,7 +952,7 @@ namespace ScoreMaster
                         file = GlobalValues.DingSound;
                     else
                         file = string.Empty;
-                else if(piclist.Contains(System.IO.Path.GetExtension(file.ToLower())))
+                else if(imageExtensions.Contains(System.IO.Path.GetExtension(file.ToLower())))
                 {
                     if (File.Exists(GlobalValues.DingSound))
                         file = GlobalValues.DingSound;
@@ -1043,30 +1043,30 @@ namespace ScoreMaster
             }
             else
             {
-                SimplePlayer.MainWindow p2 = new SimplePlayer.MainWindow();
-                p2.FileName = fileName;
-                p2.SecondaryDisplay = false;
-                p2.FormClosing += p2_FormClosing;
-                p2.TopLevel = false;
-                p2.Size = pnlMdi.Size;
-                pnlMdi.Controls.Add(p2);
-                p2.Dock = DockStyle.Fill;
+                SimplePlayer.MainWindow embeddedPlayer = new SimplePlayer.MainWindow();
+                embeddedPlayer.FileName = fileName;
+                embeddedPlayer.SecondaryDisplay = false;
+                embeddedPlayer.FormClosing += embeddedPlayer_FormClosing;
+                embeddedPlayer.TopLevel = false;
+                embeddedPlayer.Size = pnlMdi.Size;
+                pnlMdi.Controls.Add(embeddedPlayer);
+                embeddedPlayer.Dock = DockStyle.Fill;
 
                 // When a second screen is attached, a topmost window plays the same file there and
                 // the embedded player is muted, so the sound plays only once.
                 if (GlobalValues.SecondaryAttached)
                 {
-                    p1 = new SimplePlayer.MainWindow();
-                    p1.FileName = fileName;
-                    p1.SecondaryDisplay = true;
-                    p1.TopMost = true;
-                    p2.SetVolume(0);
-                    p1.Show();
+                    secondaryPlayer = new SimplePlayer.MainWindow();
+                    secondaryPlayer.FileName = fileName;
+                    secondaryPlayer.SecondaryDisplay = true;
+                    secondaryPlayer.TopMost = true;
+                    embeddedPlayer.SetVolume(0);
+                    secondaryPlayer.Show();
 
                 }
-                p2.Show();
+                embeddedPlayer.Show();
 
-                p2.eventData += p2_eventData;
+                embeddedPlayer.eventData += embeddedPlayer_eventData;
 
             }
         }

@@ -100,7 +100,7 @@ namespace ScoreMaster
             frmScoreBoard.GetInstance().CustomizeColor();
         }
 
-        private void gLabel10_Click(object sender, EventArgs e)
+        private void lblLockout_Click(object sender, EventArgs e)
         {
             chkbLock.Checked = !chkbLock.Checked;
         }
@@ -184,12 +184,12 @@ namespace ScoreMaster
             dt.AcceptChanges();
             // Count is read once before the loop because each Dequeue shrinks the queue; the loop
             // drains it completely.
-            int qCount = this.prt.Count;
+            int qCount = this.responseTimes.Count;
 
             for (int i = 1; i <= qCount; i++)
             {
                 DataRow dr = dt.NewRow();
-                PlayerResponseTime pTime = this.prt.Dequeue();		
+                PlayerResponseTime pTime = this.responseTimes.Dequeue();		
 
                 dr["Position"] = i;
                 dr["PlayerId"] = pTime.PlayerId;
@@ -210,7 +210,7 @@ namespace ScoreMaster
             AvgResponse /= 1000d; //to convert to seconds
             // With no responses the average stays 0 instead of dividing by zero.
             if (qCount > 0) AvgResponse /= qCount;
-            this.prt.Clear();
+            this.responseTimes.Clear();
             this.responseTrack.Clear();
 
             return dt;
@@ -300,7 +300,7 @@ namespace ScoreMaster
             Transceiver.SetLED(LEDState.Off, 1);
         }
 
-        private void toolStripMenuItem3_Click(object sender, EventArgs e)
+        private void hotKeysToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (Options.GameStarted && !txtPlayerId.Visible) RemoveHooks();
             frmHotKeys.GetInstance().ShowDialog();

@@ -35,7 +35,7 @@ namespace ScoreMaster
         private int timePassed = 1;
         private static frmMainBoard frm = null;
 
-        private StartupValues test;
+        private StartupValues startupValues;
         private int totalPlayers = 0;
         private bool firstLaunch = true;
         private int oldGameLength = 0;
@@ -48,11 +48,11 @@ namespace ScoreMaster
         Dictionary<string, string> htCustomSound;
         Dictionary<string, string> htDefaultSound;
         SimplePlayer.MainWindow player;
-        SimplePlayer.MainWindow p1 = null;
+        SimplePlayer.MainWindow secondaryPlayer = null;
 
-        //RPR3 Routing system. Routing data holds the destination as the key and information about the file as a object of MyDestination
+        //RPR3 Routing system. Routing data holds the remote id as the key and its RouteData (the player it buzzes in as) as the value
         Dictionary<int, ScoreMaster.Classes.RouteData> htRoutingTable;
-        List<string> piclist;
+        List<string> imageExtensions;
 
         private SerialPort comPort;
         private int firstWinnerScore = 0;
@@ -66,7 +66,7 @@ namespace ScoreMaster
         /// </summary>
         private int comPlayerLimit = 16;
 
-        private Queue<PlayerResponseTime> prt = new Queue<PlayerResponseTime>();
+        private Queue<PlayerResponseTime> responseTimes = new Queue<PlayerResponseTime>();
         private Dictionary<int, long> responseTrack = new Dictionary<int, long>();
         private bool quickAbortion = false;
         private List<String> lockedPlayersList;
@@ -138,8 +138,8 @@ namespace ScoreMaster
         private System.Windows.Forms.ToolStripMenuItem checkForUpdateToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem connectToProjectorToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem resetScoresToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem playerNamesToolStripMenuItem;
         private System.Windows.Forms.Panel panel11;
         private System.Windows.Forms.ComboBox cmbWinningScore;
         internal gLabel.gLabel gLabel8;
@@ -149,7 +149,7 @@ namespace ScoreMaster
         private System.Windows.Forms.Timer timerBlinkStartup;
         private System.Windows.Forms.ToolStripMenuItem enableTieWinnerToolStripMenuItem;
         private System.Windows.Forms.Panel panel12;
-        internal gLabel.gLabel gLabel10;
+        internal gLabel.gLabel lblLockout;
         private System.Windows.Forms.CheckBox chkbLock;
         internal gLabel.gLabel lblBuzzerStatus;
         private System.Windows.Forms.ToolStripMenuItem responseModeToolStripMenuItem;
@@ -159,7 +159,7 @@ namespace ScoreMaster
         private System.Windows.Forms.ToolStripMenuItem turnOffAnimatoinsToolStripMenuItem;
         private System.Windows.Forms.Timer timerLightsOn;
         private System.Windows.Forms.Timer timerLightsOff;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem hotKeysToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem mnuItemCustomize;
         public System.Windows.Forms.ToolStripMenuItem blockScoreBoard;
         private System.Windows.Forms.Panel pnlColor;
@@ -283,15 +283,15 @@ namespace ScoreMaster
             player = new SimplePlayer.MainWindow();
             lockedPlayersList = new List<string>();
             htRoutingTable = new Dictionary<int, RouteData>();
-            piclist = new List<string>();
-            piclist.Add(".jpg");
-            piclist.Add(".jpeg");
-            piclist.Add(".tif");
-            piclist.Add(".tiff");
-            piclist.Add(".gif");
-            piclist.Add(".bmp");
-            piclist.Add(".wmf");
-            piclist.Add(".png");
+            imageExtensions = new List<string>();
+            imageExtensions.Add(".jpg");
+            imageExtensions.Add(".jpeg");
+            imageExtensions.Add(".tif");
+            imageExtensions.Add(".tiff");
+            imageExtensions.Add(".gif");
+            imageExtensions.Add(".bmp");
+            imageExtensions.Add(".wmf");
+            imageExtensions.Add(".png");
             winnerQueue = new Queue<string>();
             mp3Player = new ScoreMaster.Classes.MP3Player();
             LoadForm();
@@ -388,13 +388,13 @@ namespace ScoreMaster
             ctr.PlayerId = name;
             // The control takes the lock checkbox state as it is when the control is created.
             ctr.LockVisibile = chkbLock.Checked;
-            ctr.OnScoreChange += new EventHandler<ScoreChangeEvent>(this.ucScoreChanger1_OnScoreChange);
-            ctr.PlayerEventClick += new EventHandler<PlayerEvent>(this.ucScoreChanger1_PlayerEventClick);
-            ctr.PlayerLockEventClick += ctr_PlayerLockEventClick;
+            ctr.OnScoreChange += new EventHandler<ScoreChangeEvent>(this.scoreChanger_OnScoreChange);
+            ctr.PlayerEventClick += new EventHandler<PlayerEvent>(this.scoreChanger_PlayerEventClick);
+            ctr.PlayerLockEventClick += scoreChanger_PlayerLockEventClick;
             return ctr;
         }
 
-        void ctr_PlayerLockEventClick(object sender, PlayerLockEvent e)
+        void scoreChanger_PlayerLockEventClick(object sender, PlayerLockEvent e)
         {
             if (chkbLock.Checked)
             {
@@ -447,7 +447,7 @@ namespace ScoreMaster
         /// </summary>
         /// <param name="sender">Drop Down</param>
         /// <param name="e">Ignored</param>
-        private void txtValue1_Click(object sender, EventArgs e)
+        private void cbxScoreValue_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The items run from 1 to 100 in order, so index + 1 is the value. With nothing
             // selected the index is -1 and the value becomes 0.
@@ -554,14 +554,14 @@ namespace ScoreMaster
         /// <summary>
         /// Processes the received data on the com port.
         /// </summary>
-        /// <param name="e">String data received on the com port</param>
-        private void ProcessCompPortReceivedData(string e)
+        /// <param name="data">String data received on the com port</param>
+        private void ProcessCompPortReceivedData(string data)
         {
-            Console.WriteLine(e);
+            Console.WriteLine(data);
             int intData = 0;
             // A bare number is a buzzer press. It counts only while a game is running, for ids 1
             // to comPlayerLimit that belong to a loaded player. Any other number is ignored.
-            if (int.TryParse(e.Trim(), out intData) && ScoreMaster.Classes.Options.GameStarted)
+            if (int.TryParse(data.Trim(), out intData) && ScoreMaster.Classes.Options.GameStarted)
             {
                 if (intData >= 1 && intData <= comPlayerLimit && htPlayers.ContainsKey(intData))
                 {
@@ -575,7 +575,7 @@ namespace ScoreMaster
                     // Letter commands are compared without trimming, so they must match exactly.
                     // Y, N and P judge the active player's answer and are ignored when there is no
                     // active player.
-                    switch (e)
+                    switch (data)
                     {
                         case("Y"):
                             if (ScoreMaster.Classes.Options.ActivePlayerId != 0)
@@ -609,7 +609,7 @@ namespace ScoreMaster
                 else
                 {
                     // Outside a game only the colour commands have any effect.
-                    switch (e)
+                    switch (data)
                     {
                         case "GREEN":
                              pnlColor.BackColor = System.Drawing.Color.Green; 
@@ -651,15 +651,15 @@ namespace ScoreMaster
 
         /// <summary>
         /// Transceiver events are passed to the UI thread the same way as serial data. Invoke
-        /// blocks the caller until MethodToUpdateUI returns.
+        /// blocks the caller until ProcessButtonPressed returns.
         /// </summary>
         private void ButtonPressed(object sender, Wireless.Transceiver.RemoteEventArgs e)
         {
             // check if control requires a invoke.
             if (this.InvokeRequired)
-                this.Invoke(new Action<Wireless.Transceiver.RemoteEventArgs>(MethodToUpdateUI), e);
+                this.Invoke(new Action<Wireless.Transceiver.RemoteEventArgs>(ProcessButtonPressed), e);
             else
-                MethodToUpdateUI(e);
+                ProcessButtonPressed(e);
        }
          
         #region Load Form
@@ -801,7 +801,7 @@ namespace ScoreMaster
         /// Procedures after player answer the question. Correct, Incorrect or skip.
         /// </summary>
         /// <param name="sender">frmResponseResut</param>
-        void f_FormClosing(object sender, FormClosingEventArgs e)
+        void frmResponseResult_FormClosing(object sender, FormClosingEventArgs e)
         {
             //get the instance
             frmResponseResult frmRes = frmResponseResult.GetInstance();

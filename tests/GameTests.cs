@@ -273,7 +273,7 @@ public class GameTests : IDisposable
         Start(2);
         Arrow(1, "btnUp2");
         Arrow(2, "btnDn1");
-        Board.Click("toolStripMenuItem1");
+        Board.Click("resetScoresToolStripMenuItem");
         Assert.All(new[] { 1, 2 }, i => Assert.Equal("00", Changer(i).CurrentScore + Card(i).Score));
     }
 

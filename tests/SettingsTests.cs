@@ -85,7 +85,7 @@ public class SettingsTests
     [Fact]
     public void PlayerNamesDialogNamesEveryPlayerForBoardAndScoreboard()
     {
-        Dialog<frmPlayerConfig>("toolStripMenuItem2", f =>
+        Dialog<frmPlayerConfig>("playerNamesToolStripMenuItem", f =>
         {
             var g = Get<DataGridView>(f, "dgvNames");
             g.Rows[0].Cells[1].Value = "Alice";

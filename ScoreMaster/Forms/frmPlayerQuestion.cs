@@ -87,7 +87,7 @@ namespace ScoreMaster.Forms
             }
         }
 
-        private void frmNotification_Load(object sender, EventArgs e)
+        private void frmPlayerQuestion_Load(object sender, EventArgs e)
         {
            
             // Load runs once per instance, so PlayerName must be set before the first Show. An
@@ -386,7 +386,7 @@ namespace ScoreMaster.Forms
             this.ShowInTaskbar = false;
             this.Tag = "2";
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.frmNotification_Load);
+            this.Load += new System.EventHandler(this.frmPlayerQuestion_Load);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();
             this.tableLayoutPanel2.ResumeLayout(false);
