@@ -296,7 +296,6 @@ namespace ScoreMaster
                     startupValues = (StartupValues)serializer.Deserialize(textReader);
                     textReader.Close();
                 }
-                serializer = null;
             }
             catch (Exception)
             {

@@ -245,8 +245,7 @@ namespace ScoreMaster
                         break;
                 }
 
-                var deffile = this.GetDefualtFileToPlay(fileToPlay);
-                this.PlayFile(deffile);
+                this.PlayFile(this.GetDefualtFileToPlay(fileToPlay));
 
                 // TurnOffGraphics hides only the picture. The sound above still plays.
                 if (!Options.TurnOffGraphics) ShowStaticEventNotification(picToShow);
@@ -364,7 +363,6 @@ namespace ScoreMaster
                     startupValues = (StartupValues)xmls.Deserialize(reader);
                     reader.Close();
                 }
-                xmls = null;
             }
             catch (Exception)
             {
@@ -386,7 +384,6 @@ namespace ScoreMaster
                     xsr.Serialize(wr, startupValues);
                     wr.Close();
                 }
-                xsr = null;
             }
             catch (Exception)
             {
@@ -412,7 +409,6 @@ namespace ScoreMaster
                     app = (AppOptions)xmls.Deserialize(reader);
                     reader.Close();
                 }
-                xmls = null;
 
                 xmlRoutingTable = app.Routes;
             }
@@ -476,7 +472,6 @@ namespace ScoreMaster
                     xmlCustomSoundTable = (List<SoundData>)xmls.Deserialize(reader);
                     reader.Close();
                 }
-                xmls = null;
             }
             catch (Exception)
             {
@@ -586,9 +581,9 @@ namespace ScoreMaster
             else
             {
                 // blinking led
-                Transceiver.SetLED(LEDState.ALL, 1);
+                Transceiver.SetLED(LEDState.ALL, (byte)RemoteID.Remote1);
                 // PlayerId must be numeric here. int.Parse throws otherwise.
-                Transceiver.SetLED(LEDState.ONE, int.Parse(e.CurrentControl.PlayerId), 1);
+                Transceiver.SetLED(LEDState.ONE, int.Parse(e.CurrentControl.PlayerId), (byte)RemoteID.Remote1);
                 Thread.Sleep(100);
 
                 // play sound ie--voice recording
@@ -719,7 +714,7 @@ namespace ScoreMaster
                         btnPause.Visible = false;
                     }
 
-                    this.FormulatePages((int)myPlayers);
+                    this.FormulatePages(myPlayers);
 
                     this.htPlayers.Clear();
                     this.highestPlayer.Clear();
@@ -740,7 +735,7 @@ namespace ScoreMaster
                     this.AdjustingScoreChangerLocation(this.currentPageNo);
 
                     var f = frmScoreBoard.GetInstance();
-                    f.TotalCards = (int)myPlayers;
+                    f.TotalCards = myPlayers;
                     this.PopulatePlayerNames();
                     this.ResetGlobalRPR3();
                     if (cmbGameLength.SelectedIndex > 0)
@@ -830,8 +825,7 @@ namespace ScoreMaster
 
         private void HookManager_KeyUp(object sender, KeyEventArgs e)
         {
-            Keys key = e.KeyCode;
-            switch (key)
+            switch (e.KeyCode)
             {
                 case Keys.LShiftKey:
                 case Keys.RShiftKey:

@@ -318,7 +318,7 @@ namespace ScoreMaster
                 TotalResponseModetimer.Stop();
                 timerMilliSecond.Stop();
                 timerExecuteCommand.Start();
-                Wireless.Transceiver.SetLED(Wireless.LEDState.FLASH, (byte)1);
+                Wireless.Transceiver.SetLED(Wireless.LEDState.FLASH, (byte)Wireless.RemoteID.Remote1);
                 timerLightsOff.Start();
             }
         }
@@ -381,7 +381,7 @@ namespace ScoreMaster
             // Accepts only ids 1–50 that have a board entry. Anything else clears ActivePlayerId.
             if (pid >= 1 && pid <= 50 && htPlayers.ContainsKey(pid))
             {
-                Wireless.Transceiver.SetLED(Wireless.LEDState.ON, pid, (byte)1);
+                Wireless.Transceiver.SetLED(Wireless.LEDState.ON, pid, (byte)Wireless.RemoteID.Remote1);
                 Options.ActivePlayerId = pid;
                 PerformPlayerClcik(pid);
                 txtPlayerId.Clear();
@@ -422,8 +422,7 @@ namespace ScoreMaster
                 frmResponseResult.GetInstance().Close();
             }
 
-            Comparison<ValteTo.PlayerData> c = ValteTo.PlayerData.ComparePlayerScore;
-            highestPlayer.Sort(c);
+            highestPlayer.Sort(ValteTo.PlayerData.ComparePlayerScore);
 
             timerGameLength.Stop();
             btnPause.Visible = false;
@@ -541,7 +540,7 @@ namespace ScoreMaster
             #region media
             // Letters map to media keys by subtracting 12: A (65) plays "53" and Z (90) plays
             // "78".
-            if (e.KeyValue >= 65 && e.KeyValue <= 90)
+            if (e.KeyValue >= (int)Keys.A && e.KeyValue <= (int)Keys.Z)
             {
                 // Y, N and P play media only when MediaHotKeyPreference is set or pnlMdi hosts no
                 // form.
@@ -574,7 +573,7 @@ namespace ScoreMaster
                     timerMilliSecond.Start();
                 }
 
-                else if (e.KeyValue >= 65 && e.KeyValue <= 90 && GetChar(e).Equals(ReactionTime.StartTimerWithKey))
+                else if (e.KeyValue >= (int)Keys.A && e.KeyValue <= (int)Keys.Z && GetChar(e).Equals(ReactionTime.StartTimerWithKey))
                 {
                     ReactionTime.CurrentStatus = true;
                     msCount = 0;
@@ -589,7 +588,7 @@ namespace ScoreMaster
 
                 if (ReactionTime.CurrentStatus && ReactionTime.TurnOnBuzzerLights)
                 {
-                    Wireless.Transceiver.SetLED(Wireless.LEDState.ON, (byte)1);
+                    Wireless.Transceiver.SetLED(Wireless.LEDState.ON, (byte)Wireless.RemoteID.Remote1);
                     timerLightsOn.Start();
                 }
 
@@ -637,7 +636,6 @@ namespace ScoreMaster
         private void PopulatePlayerNames()
         {
             List<PlayerNameConfig> tempPlayerNameConfig = new List<PlayerNameConfig>();
-            bool isDeserialized = true;
             try
             {
                 XmlSerializer reader = new XmlSerializer(typeof(List<Classes.PlayerNameConfig>));
@@ -652,12 +650,10 @@ namespace ScoreMaster
                     }
                     textReader.Close();
                 }
-                reader = null;
             }
             catch (Exception)
             {
                 // A missing or unreadable file leaves the current names in place.
-                isDeserialized = false;
             }
 
             if (playerNames == null) playerNames = new Dictionary<string, string>();
@@ -686,7 +682,6 @@ namespace ScoreMaster
                 string strBuilder = "";
                 Int32 intCounter = 0;
                 string sign = "";
-                int kounter = 0;
 
                 // Out-of-range numbers return before anything is sent, so the correct/incorrect
                 // flags stay set and the 100 ms pause is skipped. A three-digit number would make

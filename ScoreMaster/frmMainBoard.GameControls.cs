@@ -38,12 +38,12 @@ namespace ScoreMaster
                 case Keys.NumPad9:
                     {
 
-                        // Numpad 0-9 arrive as KeyValue 96-105. Subtracting 96 gives the digit,
+                        // Numpad 0-9 arrive as KeyValue 96-105. Subtracting NumPad0 gives the digit,
                         // and 0 stands for player 10, so numpad 3 buzzes player 3 and numpad 0
                         // buzzes player 10.
-                        if (e.KeyValue >= 96 && e.KeyValue <= 105)
+                        if (e.KeyValue >= (int)Keys.NumPad0 && e.KeyValue <= (int)Keys.NumPad9)
                         {
-                            playerValue = e.KeyValue - 96;
+                            playerValue = e.KeyValue - (int)Keys.NumPad0;
                         
                             if (playerValue == 0)
                                 playerValue = 10;
@@ -142,9 +142,9 @@ namespace ScoreMaster
                     {
                         // Top-row digits arrive as KeyValue 48-57 and follow the same rules as the
                         // numpad, with 0 standing for player 10.
-                        if (e.KeyValue >= 48 && e.KeyValue <= 57)
+                        if (e.KeyValue >= (int)Keys.D0 && e.KeyValue <= (int)Keys.D9)
                         {
-                            playerValue = e.KeyValue - 48;
+                            playerValue = e.KeyValue - (int)Keys.D0;
 
                             if (playerValue == 0)
                                 playerValue = 10;
@@ -374,9 +374,7 @@ namespace ScoreMaster
         /// </summary>
         private void scoreChanger_OnScoreChange(object sender, ValteTo.ScoreChangeEvent e)
         {
-            ValteTo.PlayerData player = null;
-
-            player = htPlayers[Convert.ToInt32(e.CurrentControl.PlayerId)];
+            ValteTo.PlayerData player = htPlayers[Convert.ToInt32(e.CurrentControl.PlayerId)];
             player.Score = e.CurrentControl.CurrentScore;
             
             frmScoreBoard.GetInstance().SetScore(player.PlayerId, player.Score);
@@ -667,8 +665,7 @@ namespace ScoreMaster
                 }                
 
                 AdjustingScoreChangerLocation(currentPageNo);
-                var TP = endingIndex + addupPlayers;
-                FormulatePages(TP);
+                FormulatePages(endingIndex + addupPlayers);
             }
             else
             {
@@ -762,7 +759,7 @@ namespace ScoreMaster
         {
             // The LED call happens on every FormClosing, including the repeat raised by
             // Application.Exit.
-            Wireless.Transceiver.SetLED(Wireless.LEDState.POWER, 0x01);            
+            Wireless.Transceiver.SetLED(Wireless.LEDState.POWER, (byte)Wireless.RemoteID.Remote1);            
             
             // closeCall makes the reset and save run only once, because Application.Exit raises
             // FormClosing again.
@@ -1006,8 +1003,7 @@ namespace ScoreMaster
 
         private void PlayFlashSoundFile(string file)
         {
-            System.Media.SoundPlayer gReminderSound = new System.Media.SoundPlayer(file);
-            gReminderSound.Play();
+            new System.Media.SoundPlayer(file).Play();
         }
 
         /// <summary>

@@ -224,7 +224,7 @@ namespace ScoreMaster
             timerExecuteCommand.Start();
 
             //Light off
-            Transceiver.SetLED(LEDState.Off, 1);
+            Transceiver.SetLED(LEDState.Off, (byte)RemoteID.Remote1);
             // Not restarted while running, so an active sequence of repeated Off signals keeps its
             // count.
             if (!this.timerLightsOff.Enabled) this.timerLightsOff.Start();
@@ -283,7 +283,7 @@ namespace ScoreMaster
         private void timerLightsOn_Tick(object sender, EventArgs e)
         {
             timerLightsOn.Stop();
-            Transceiver.SetLED(LEDState.ShortBlink, 1);
+            Transceiver.SetLED(LEDState.ShortBlink, (byte)RemoteID.Remote1);
         }
 
         private void timerLightsOff_Tick(object sender, EventArgs e)
@@ -297,7 +297,7 @@ namespace ScoreMaster
                 OffCount = 1;
             }
 
-            Transceiver.SetLED(LEDState.Off, 1);
+            Transceiver.SetLED(LEDState.Off, (byte)RemoteID.Remote1);
         }
 
         private void hotKeysToolStripMenuItem_Click(object sender, EventArgs e)

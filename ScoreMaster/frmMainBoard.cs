@@ -806,7 +806,7 @@ namespace ScoreMaster
             //get the instance
             frmResponseResult frmRes = frmResponseResult.GetInstance();
 
-            ((frmPlayerQuestion)frmPlayerQuestion.GetInstance()).Close();
+            frmPlayerQuestion.GetInstance().Close();
             PlayerData pData = null;//here is the player data with latest update from the control
             Wireless.Transceiver.SetLED(Wireless.LEDState.On, (byte)Wireless.RemoteID.Remote1);
             System.Threading.Thread.Sleep(100);
