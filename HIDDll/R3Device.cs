@@ -25,7 +25,7 @@ namespace HIDDll
 
 
 
-        private WirelessDataEvent dataReceived = new WirelessDataEvent();
+        private WirelessDataEvent eventArgs = new WirelessDataEvent();
 
 
 
@@ -94,13 +94,13 @@ namespace HIDDll
 
             // One event object is reused for every report, so a handler that keeps it will see
             // Data change on the next report.
-            dataReceived.Data = val;
+            eventArgs.Data = val;
 
             if (handler != null)
 
             {
 
-                handler(this, dataReceived);
+                handler(this, eventArgs);
 
             }
 

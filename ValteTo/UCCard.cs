@@ -14,7 +14,7 @@ namespace ValteTo
         /// <summary>
         /// True while the highlight colours are showing; each timer tick flips it.
         /// </summary>
-        private bool flag;
+        private bool highlightShown;
         private Color _startColor;
         private Color _endColor;
         private Color _oldStartColor;
@@ -35,17 +35,17 @@ namespace ValteTo
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            if (!flag)
+            if (!highlightShown)
             {
                 ApplyNewColor();
-                flag = true;
+                highlightShown = true;
             }
             else
             {
                 ApplyOldColor();
-                flag = false;
+                highlightShown = false;
             }
-            ((Control)txtContent).Invalidate();
+            txtContent.Invalidate();
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace ValteTo
         {
             txtContent.StartColor = StartColor;
             txtContent.EndColor = EndColor;
-            ((Control)txtContent).Invalidate();
+            txtContent.Invalidate();
         }
 
         /// <summary>
@@ -121,17 +121,17 @@ namespace ValteTo
 
         public string Score
         {
-            get { return ((Control)txtContent).Text; }
+            get { return txtContent.Text; }
             set
             {
-                ((Control)txtContent).Text = value;
-                ((Control)txtContent).Invalidate();
+                txtContent.Text = value;
+                txtContent.Invalidate();
             }
         }
 
         public string Header
         {
-            set { ((Control)txtHeader).Text = value; }
+            set { txtHeader.Text = value; }
         }
 
         /// <summary>

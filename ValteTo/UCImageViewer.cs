@@ -54,8 +54,7 @@ namespace ValteTo
         /// </summary>
         public void LoadImage(string imageFilename, int width, int height)
         {
-            Image img;
-            img = Image.FromFile(imageFilename);
+            Image img = Image.FromFile(imageFilename);
             m_ImageLocation = imageFilename;
             int imgWidth = img.Width;
             int imgHeight = img.Height;

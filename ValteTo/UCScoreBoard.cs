@@ -14,7 +14,7 @@ namespace ValteTo
         /// </summary>
         private int maxRC = 8;
         private int maxCC = 7;
-        private Dictionary<string, UCCard> ht;
+        private Dictionary<string, UCCard> cards;
         private Dictionary<string, string> playerNames;
         private Color[] playerNameColor = new Color[] { Color.Gold, Color.Tomato };
         private Color[] scoreColor = new Color[] { Color.Gold, Color.Tomato };
@@ -25,7 +25,7 @@ namespace ValteTo
             InitializeComponent();
             // Under Mono a panel in front hides the grid; keep the mirror behind it.
             TpnalMirror.SendToBack();
-            ht = new Dictionary<string, UCCard>();
+            cards = new Dictionary<string, UCCard>();
             tblLastRow = new TableLayoutPanel();
             playerNames = new Dictionary<string, string>();
         }
@@ -196,7 +196,7 @@ namespace ValteTo
 
                 card.ValidateChildren();
                 card.Dock = DockStyle.Fill;
-                ht.Add(keyTracker.ToString(), card);
+                cards.Add(keyTracker.ToString(), card);
 
                 keyTracker++;
             }
@@ -231,7 +231,6 @@ namespace ValteTo
 
             if (tblLastRow.ColumnStyles.Count > 0)
             {
-                currentId = 0;
                 // At this point the grid holds exactly the cards placed so far, so the next id is
                 // that count plus one.
                 currentId = tblPnlPocketContainer.Controls.Count + 1;
@@ -294,7 +293,7 @@ namespace ValteTo
 
                     card.ValidateChildren();
                     card.Dock = DockStyle.Fill;
-                    ht.Add(tempKT.ToString(), card);
+                    cards.Add(tempKT.ToString(), card);
 
                     tempKT++;
                 }
@@ -327,7 +326,6 @@ namespace ValteTo
                 }
                 if (tblLastRow.ColumnStyles.Count > 0)
                 {
-                    currentId = 0;
                     currentId = tblPnlPocketContainer.Controls.Count + 1;
                     UCCard tmpCard = null;
                     for (int k = 0; k < tblLastRow.ColumnStyles.Count; k++)
@@ -364,8 +362,8 @@ namespace ValteTo
                 // from 10 cards by -3 removes "10", "9" and "8".
                 for (int i = keyTracker; i >= totalCards + 1; i--)
                 {
-                    ht[tempKT.ToString()].Dispose();
-                    ht.Remove(tempKT.ToString());
+                    cards[tempKT.ToString()].Dispose();
+                    cards.Remove(tempKT.ToString());
                     tempKT--;
                 }
 
@@ -397,7 +395,6 @@ namespace ValteTo
                 }
                 if (tblLastRow.ColumnStyles.Count > 0)
                 {
-                    currentId = 0;
                     currentId = tblPnlPocketContainer.Controls.Count + 1;
                     UCCard tmpCard = null;
                     for (int k = 0; k < tblLastRow.ColumnStyles.Count; k++)
@@ -424,8 +421,8 @@ namespace ValteTo
         /// </summary>
         public UCCard GetCardById(string Id)
         {
-            if (ht.ContainsKey(Id))
-                return ht[Id];
+            if (cards.ContainsKey(Id))
+                return cards[Id];
             else
                 return null;
         }
@@ -451,14 +448,13 @@ namespace ValteTo
                 totalCards = value;
                 try
                 {
-                    foreach (UCCard card in ht.Values)
+                    foreach (UCCard card in cards.Values)
                         card.Dispose();
-                    ht.Clear();
+                    cards.Clear();
                 }
                 catch (NullReferenceException)
                 {
-                    ht = new Dictionary<string, UCCard>();
-                    ht.Clear();
+                    cards = new Dictionary<string, UCCard>();
                 }
 
                 tblPnlPocketContainer.Controls.Clear();
@@ -496,8 +492,8 @@ namespace ValteTo
 
         public Dictionary<string, UCCard> Ht
         {
-            get { return ht; }
-            set { ht = value; }
+            get { return cards; }
+            set { cards = value; }
         }
 
         /// <summary>
@@ -521,7 +517,7 @@ namespace ValteTo
         /// </summary>
         public void ApplyNewColorTheme()
         {
-            foreach (UCCard card in ht.Values)
+            foreach (UCCard card in cards.Values)
             {
                 card.txtHeader.StartColor = playerNameColor[0];
                 card.txtHeader.EndColor = playerNameColor[1];

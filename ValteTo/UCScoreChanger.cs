@@ -7,7 +7,7 @@ namespace ValteTo
     public partial class UCScoreChanger : UserControl
     {
         private int score = 0;
-        private Dictionary<int, Label> ht;
+        private Dictionary<int, Label> digitLabels;
         public event EventHandler<ScoreChangeEvent> OnScoreChange;
         public event EventHandler<PlayerEvent> PlayerEventClick;
         public event EventHandler<PlayerLockEvent> PlayerLockEventClick;
@@ -21,13 +21,13 @@ namespace ValteTo
         {
             InitializeComponent();
             SetStyle(ControlStyles.ResizeRedraw, true);
-            ht = new Dictionary<int, Label>();
-            ht.Add(1, txtNum1);
-            ht.Add(2, txtNum2);
-            ht.Add(3, txtNum3);
-            ht.Add(4, txtNum4);
-            ht.Add(5, txtNum5);
-            ht.Add(6, txtNum6);
+            digitLabels = new Dictionary<int, Label>();
+            digitLabels.Add(1, txtNum1);
+            digitLabels.Add(2, txtNum2);
+            digitLabels.Add(3, txtNum3);
+            digitLabels.Add(4, txtNum4);
+            digitLabels.Add(5, txtNum5);
+            digitLabels.Add(6, txtNum6);
             FormulateScore();
         }
 
@@ -57,15 +57,15 @@ namespace ValteTo
                 for (int cnt = 6; !(cnt < 1); cnt--)
                 {
                     // Clearing first stops digits from a longer earlier score lingering. Without
-                    // it, going from 1200 to 5 would leave "1" in ht[4].
-                    ht[cnt].Text = "";
+                    // it, going from 1200 to 5 would leave "1" in digitLabels[4].
+                    digitLabels[cnt].Text = "";
                 }
-                // Digits are written from the right, so ht[1] gets the ones digit. For 4071:
-                // ht[1]="1", ht[2]="7", ht[3]="0", ht[4]="4", and ht[5] and ht[6] stay blank. For
-                // -99999 the minus sign lands in ht[6].
+                // Digits are written from the right, so digitLabels[1] gets the ones digit. For
+                // 4071: digitLabels[1]="1", [2]="7", [3]="0", [4]="4", and [5] and [6] stay blank.
+                // For -99999 the minus sign lands in digitLabels[6].
                 for (int I = 1, k = (score.ToString().Length - 1); !(I > score.ToString().Length); I++)
                 {
-                    ht[I].Text = score.ToString().ToCharArray()[k].ToString();
+                    digitLabels[I].Text = score.ToString().ToCharArray()[k].ToString();
                     k--;
                 }
             }
