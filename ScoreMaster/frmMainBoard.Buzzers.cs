@@ -295,7 +295,7 @@ namespace ScoreMaster
         /// </summary>
         private void ProcessButtonPressed(Wireless.Transceiver.RemoteEventArgs e)
         {
-            if (!ReactionTime.ReactionTimeStatus) ExecuteCrossThread(e);
+            if (!ReactionTime.ReactionTimeStatus) ExecuteGameResponse(e);
             else if (ReactionTime.CurrentStatus)
             {
                 if (buzzerActive) ExecuteMSResponse(e);
@@ -342,7 +342,7 @@ namespace ScoreMaster
         /// that holds only while a game runs and a contestant is active; otherwise it falls through
         /// and buzzes like any contestant.
         /// </summary>
-        private void ExecuteCrossThread(Wireless.Transceiver.RemoteEventArgs e)
+        private void ExecuteGameResponse(Wireless.Transceiver.RemoteEventArgs e)
         {
             if (!Options.HostRingAs30 && e.Remote == 30) { TM140HostRemoteCommand(e.Button); }
             else if (Options.ActivePlayerId > 0 && Options.GameStarted && e.Remote == 30) { TM140HostRemoteCommand(e.Button); }
